@@ -1,0 +1,9 @@
+namespace Talbenor.Domain.Bookmark
+{
+	public enum BookmarkType
+	{
+		Search,
+		Folder,
+		Unknown
+	}
+}

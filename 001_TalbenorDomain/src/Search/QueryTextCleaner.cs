@@ -1,0 +1,25 @@
+using System;
+
+namespace Talbenor.Domain.Search
+{
+	public class QueryTextCleaner
+	{
+		public static string Clean(string QueryText)
+		{
+			string ret = "";
+
+			string[] items = QueryText.Split(' ');
+			foreach (string txt in items)
+			{
+				var vv = txt;
+				if (txt.ToLower() == "and" || txt.ToLower() == "or" || txt.ToLower() == "not")
+					vv = txt.ToUpper();
+
+				ret = ret + " " + (vv); ;
+			}
+			return ret.Trim();
+		}
+
+
+	}
+}

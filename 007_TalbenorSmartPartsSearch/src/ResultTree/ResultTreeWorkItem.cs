@@ -1,0 +1,60 @@
+namespace Talbenor.SmartParts.Search.ResultTree
+{
+    using System;
+    using System.Drawing;
+    using Talbenor.CommonUI.Error;
+    using Talbenor.Resources;
+    using CABDevExpress.SmartPartInfos;
+    using Microsoft.Practices.CompositeUI;
+    using Microsoft.Practices.CompositeUI.SmartParts;
+    using Domain.Search;
+
+    public class ResultTreeWorkItem : WorkItem
+    {
+        private ResultTreeView view = null;
+        private SearchQueryContainer _searchQueryContainer;
+
+        /// <summary>
+        /// The first call builds the view and opens it as a "Search Results" tab; later calls
+        /// re-activate that same tab and rerun the presenter's OnViewReady for the new query.
+        /// </summary>
+        public void Show(IWorkspace Workspace, string Title)
+        {
+            try
+            {
+                if (view == null)
+                {
+                    // Title is not used on either path; the tab caption is always "Search
+                    // Results".
+                    view = this.Items.AddNew<ResultTreeView>();
+                    XtraTabSmartPartInfo spInfo = new XtraTabSmartPartInfo("Search Results", "Search Results"); ;
+                    spInfo.Image = ImagesAndIcons.SearchLibrary;
+                    Workspace.Show(view, spInfo);
+                }
+                else
+                {
+                    // The view is activated only if it is still among the workspace's smart parts;
+                    // otherwise nothing is shown.
+                    foreach (object o in Workspace.SmartParts)
+                    {
+                        if (o == (object)view)
+                        {
+                            Workspace.Activate(o);
+                            view.Presenter.OnViewReady();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ReportError.Show("Unhandled Exception", ex);
+            }
+        }
+
+        public SearchQueryContainer SearchQueryContainer
+        {
+            get { return _searchQueryContainer; }
+            set { _searchQueryContainer = value; }
+        }
+    }
+}
