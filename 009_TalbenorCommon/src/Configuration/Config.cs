@@ -86,6 +86,25 @@ namespace Talbenor.Common.Configuration
         }
 
         /// <summary>
+        /// Query terms shorter than this add nothing to a search result's score. Missing or empty gives 3.
+        /// </summary>
+        public static int HiLiteTermMinLength
+        {
+            get
+            {
+                string returnString = get("HiLiteTermMinLength");
+                if (string.IsNullOrEmpty(returnString))
+                    return 3;
+
+                int num = 3;
+                if (int.TryParse(returnString, out num))
+                    return num;
+
+                return num;
+            }
+        }
+
+        /// <summary>
         /// Unlike the settings above, a missing value also gives 0, because TryParse overwrites the
         /// 150 with 0.
         /// </summary>
@@ -199,6 +218,61 @@ namespace Talbenor.Common.Configuration
                 string returnString = get("HomePageURL");
                 if (string.IsNullOrEmpty(returnString))
                     return "http://library.example/WinApp/Pages/AppHome.aspx";
+                return returnString;
+            }
+        }
+
+        public static string LanguageListURL
+        {
+            get
+            {
+                string returnString = get("LanguageListURL");
+                if (string.IsNullOrEmpty(returnString))
+                    return "http://library.example/Services/Rest.svc/Languages";
+                return returnString;
+            }
+        }
+
+        public static string OnLineCheckHost
+        {
+            get
+            {
+                string returnString = get("OnLineCheckHost");
+                if (string.IsNullOrEmpty(returnString))
+                    return "google.com";
+                return returnString;
+            }
+        }
+
+        public static string ContentUpdateURL
+        {
+            get
+            {
+                string returnString = get("ContentUpdateURL");
+                if (string.IsNullOrEmpty(returnString))
+                    return "http://library.example/WinApp/Services/WinApp.asmx";
+                return returnString;
+            }
+        }
+
+        public static string DictionaryURL
+        {
+            get
+            {
+                string returnString = get("DictionaryURL");
+                if (string.IsNullOrEmpty(returnString))
+                    return "http://library.example/Services/DictService.asmx";
+                return returnString;
+            }
+        }
+
+        public static string RegisterInstallURL
+        {
+            get
+            {
+                string returnString = get("RegisterInstallURL");
+                if (string.IsNullOrEmpty(returnString))
+                    return "http://library.example/Services/Rest.svc/Register";
                 return returnString;
             }
         }

@@ -13,7 +13,7 @@ namespace Talbenor.Common.Tools
         public static bool IsOnline()
         {
             // Defaults to google
-            return GetHostEntry("google.com");
+            return GetHostEntry(Config.OnLineCheckHost);
         }
 
         public static bool IsOnline(string domain)
