@@ -29,9 +29,9 @@ namespace Talbenor.Domain
 					Directory.CreateDirectory(FolderHelper.LocalApplicationData);
 				}
 
-				FolderHelper.EnsureFolderExists("data");
+				FolderHelper.EnsureFolderExists("DATA");
 				
-				FolderHelper.EnsureFolderExists("index");
+				FolderHelper.EnsureFolderExists("INDEX");
 				
 				FolderHelper.EnsureFolderExists(FolderHelper.OkToDeleteFolder);
 			}

@@ -7,7 +7,7 @@ using Lucene.Net.Analysis;
 
 namespace Talbenor.Domain.Containers
 {
-	public class SearchResultEntity
+	public partial class SearchResultEntity
 	{
 
 
@@ -24,16 +24,6 @@ namespace Talbenor.Domain.Containers
 
 
 		#region Constructor
-
-		public SearchResultEntity(string ID, Analyzer analyzer, string Fragment, string Language, string RawQueryPhrase, string FoundParagraphID)
-		{
-			Analyzer = analyzer;
-			this.Language = Language;
-			this.RawQueryPhrase = RawQueryPhrase;
-			this.ID = ID;
-			this.Fragment = Fragment;
-			this.FoundParagraphID = FoundParagraphID;
-		}
 
 		public SearchResultEntity()
 		{

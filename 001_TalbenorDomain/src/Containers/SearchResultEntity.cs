@@ -27,7 +27,7 @@ namespace Talbenor.Domain.Containers
     /// Scores one highlighted fragment against the query for ranking. Points are only ever added
     /// before the final pass, so Score ends between 0 and 100.
     /// </summary>
-    public class SearchResultEntity
+    public partial class SearchResultEntity
     {
 
         #region //////////// member variables /////////////
@@ -41,10 +41,6 @@ namespace Talbenor.Domain.Containers
 
         int nonMatchWords;
         int actualNonMatchWords;
-
-        public string FoundParagraphID = "";
-
-        public string ID = "";
 
         public string ParentID = "";
 
@@ -74,6 +70,11 @@ namespace Talbenor.Domain.Containers
                                   string foundParagraphID) {
 
             this.ParentID = nodeID;
+            Analyzer = analyzer;
+            Language = language;
+            RawQueryPhrase = queryString;
+            ID = nodeID;
+            Fragment = rawResult;
             try {
                 this.Score = 0;
 

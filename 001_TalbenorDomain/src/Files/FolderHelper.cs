@@ -71,6 +71,9 @@ namespace Talbenor.Domain.Files
 		private static string SubFolderWithin(string baseFolder, string name)
 		{
 			var combined = Path.Combine(baseFolder, name);
+			// The index stores languages in lower case; on a case-sensitive file system find the folder ignoring case.
+			if (!Directory.Exists(combined) && Directory.Exists(baseFolder))
+				combined = Array.Find(Directory.GetDirectories(baseFolder), d => string.Equals(Path.GetFileName(d), name, StringComparison.OrdinalIgnoreCase)) ?? combined;
 			var root = Path.GetFullPath(baseFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 			var full = Path.GetFullPath(combined).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 			if (!string.Equals(full, root, StringComparison.OrdinalIgnoreCase) &&

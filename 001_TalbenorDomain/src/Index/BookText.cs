@@ -30,7 +30,7 @@ namespace Talbenor.Domain.Index
             string queryText;
             switch (document.DocumentType)
             {
-                case DocumentType.Book:
+                case DocumentType.File:
                     queryText = "parentid:" + document.ID;
                     Ret = GetText(document , queryText, document.ParagraphToFocus);
                     break;

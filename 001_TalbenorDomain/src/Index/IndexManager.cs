@@ -304,8 +304,8 @@ namespace Talbenor.Domain.Index
             {
                 string DATAFolderLanguage = FolderHelper.DATAFolderSub(language);
                 string religionFolderName = dir.FullName.Replace(DATAFolderLanguage, "");
-                religionFolderName = religionFolderName.Trim("\\".ToCharArray());
-                string[] SubFolders = religionFolderName.Split("\\" .ToCharArray());
+                religionFolderName = religionFolderName.Trim("\\/".ToCharArray());
+                string[] SubFolders = religionFolderName.Split("\\/" .ToCharArray());
                 if (SubFolders.Length > 0) return SubFolders[0];
                 return religionFolderName;
             }

@@ -147,12 +147,12 @@ namespace Talbenor.Domain.Search
 
                     switch (searchStructure) 
                     {
-                        case SearchResultStructure.Flat:
-                            GoodResults.AddBookRow(document.ParentID, null, document.Title, ImageIndex.Book);
+                        case SearchResultStructure.BooksOnly:
+                            GoodResults.AddBookRow(document.ParentID, null, document.Title, ImageIndex.Document);
                             break;
                         default:
                             string parentID = GetAndMakeParentFolder(searchStructure, GoodResults, document);
-                            GoodResults.AddBookRow(document.ParentID, parentID, document.Title, ImageIndex.Book);
+                            GoodResults.AddBookRow(document.ParentID, parentID, document.Title, ImageIndex.Document);
                             break;
                     }
                 }
@@ -207,12 +207,12 @@ namespace Talbenor.Domain.Search
 
 
           switch (searchStructure) {
-            case SearchResultStructure.Flat:
+            case SearchResultStructure.BooksOnly:
               break;
 
             // One row per full path, with no parent, titled by the last folder name, e.g. "A/B/"
             // shows as "B".
-            case SearchResultStructure.Hierachical:
+            case SearchResultStructure.AuthorAndBooks:
 
               foreach(XmlElement element in folders) {
                 currentPathLevel = currentPathLevel + element.InnerText + "/";
@@ -235,7 +235,7 @@ namespace Talbenor.Domain.Search
 
             // One row per path prefix, each under the prefix before it: "A/" has no parent, and
             // "A/B/" has the key of "A/" as its parent.
-            case SearchResultStructure.Tree:
+            case SearchResultStructure.FullTree:
 
               foreach(XmlElement element in folders) {
                 if(!String.IsNullOrEmpty(currentPathLevel))

@@ -288,11 +288,11 @@ namespace Talbenor.Domain.TalbenorDocuments
             {
                 switch (BookHeaderType)
                 {
-                    case Constants.BookHeaderType.ParentOfParentOfParent:
+                    case Constants.BookHeaderType.FullAllEverything:
                         foreach (XmlElement el in items)
                             heading.AppendFormat("{0} : ", el.InnerText);
                         break;
-                    case Constants.BookHeaderType.ParentOfParentOfParent_F_:
+                    case Constants.BookHeaderType.AuthorAndBook:
                         // Only the innermost folder is prefixed, e.g. "Chumash : Bereshit 8".
                         heading.AppendFormat("{0} : ", items[items.Count - 1].InnerText);
                         break;

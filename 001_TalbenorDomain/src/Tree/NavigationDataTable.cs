@@ -8,13 +8,13 @@ using Talbenor.Constants;
 namespace Talbenor.Domain.Tree
 {
     /// <summary>
-    /// Navigation tree rows linked by ParentID. The Type column holds the NodeType name, "File" or
-    /// "Folder".
+    /// Navigation tree rows linked by ParentID. The Type column holds the NodeType name, "B_File" or
+    /// "A_Folder".
     /// </summary>
     public class NavigationDataTable : DataTable
     {
-        public string file = Enum.GetName(typeof(NodeType), NodeType.File);
-        public string folder = Enum.GetName(typeof(NodeType), NodeType.Folder);
+        public string file = Enum.GetName(typeof(NodeType), NodeType.B_File);
+        public string folder = Enum.GetName(typeof(NodeType), NodeType.A_Folder);
 
 
         #region ///////////////// constructor //////////////////
@@ -35,7 +35,7 @@ namespace Talbenor.Domain.Tree
         {
             try
             {
-                Rows.Add(new object[] { ID, ParentID, CleanForDisplay(DisplayText), (int)ImageIndex.File, this.file });
+                Rows.Add(new object[] { ID, ParentID, CleanForDisplay(DisplayText), (int)ImageIndex.Document, this.file });
 
             } catch (Exception laExcp) {
               // Failures are rethrown with the row ID in the message and the original as the inner

@@ -7,9 +7,9 @@ namespace Talbenor.Domain.Tree
 {
 	public class SearchResultDataTable : DataTable
 	{
-		public string fragmentID = Enum.GetName(typeof(NodeType), NodeType.Fragment);
-		public string fileID = Enum.GetName(typeof(NodeType), NodeType.File);
-		public string folderID = Enum.GetName(typeof(NodeType), NodeType.Folder);
+		public string fragmentID = Enum.GetName(typeof(NodeType), NodeType.C_Fragment);
+		public string fileID = Enum.GetName(typeof(NodeType), NodeType.B_File);
+		public string folderID = Enum.GetName(typeof(NodeType), NodeType.A_Folder);
 		
 		public SearchResultDataTable()
 		{
@@ -51,14 +51,14 @@ namespace Talbenor.Domain.Tree
 
 		public void AddBookRow(string ID, string ParentID, string DisplayText)
 		{
-			AddBookRow(ID, ParentID, DisplayText,  ImageIndex.Book);
+			AddBookRow(ID, ParentID, DisplayText,  ImageIndex.Document);
 		}
 
 		public void AddFragmentRow(string ID, string ParentID, string DisplayText, SearchResultEntity SearchResultEntity)
 		{
 			try
 			{
-				Rows.Add(new object[] { ID, ParentID, CleanForDisplay(DisplayText), (int)ImageIndex.Paragraph, SearchResultEntity,fragmentID,""});
+				Rows.Add(new object[] { ID, ParentID, CleanForDisplay(DisplayText), (int)ImageIndex.DocumentFragment, SearchResultEntity,fragmentID,""});
 			}
 			catch (Exception x)
 			{

@@ -21,7 +21,7 @@ namespace Talbenor.SmartParts.ProgramSupport.GetLanguage
             try
             {
                 WebClient wc = new WebClient();
-                StreamReader resData = new StreamReader(wc.OpenRead(@"http://library.example/Services/Rest.svc/Languages"));
+                StreamReader resData = new StreamReader(wc.OpenRead(Talbenor.Common.Configuration.Config.LanguageListURL));
                 XmlDocument myXmlDocument = new XmlDocument();
                 myXmlDocument.LoadXml(resData.ReadToEnd());
                 // The path is relative to the document, so the root element must be "languages";

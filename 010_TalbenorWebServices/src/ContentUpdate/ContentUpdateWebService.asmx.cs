@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.Services;
 using Talbenor.Domain.Files;
 using System.IO;
-using Talbenor.Domain.Users;
 using Talbenor.Common.Tools;
 
 

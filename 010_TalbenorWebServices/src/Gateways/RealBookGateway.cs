@@ -6,7 +6,6 @@ using Talbenor.Common.Configuration;
 using Talbenor.WebServices.Domain;
 using System.IO;
 using System.Text;
-using Talbenor.Common.Files;
 using System;
 
 namespace Talbenor.WebServices.Gateways

@@ -5,7 +5,6 @@ using Lucene.Net.Search;
 using Lucene.Net.Index;
 using Lucene.Net.Documents;
 using Talbenor.Common.Configuration;
-using Talbenor.Common.CoreUtilities;
 using Talbenor.Domain.Files;
 
 using Talbenor.Domain.TalbenorDocuments;

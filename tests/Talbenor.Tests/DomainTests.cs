@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Talbenor.Common.Events;
+using Talbenor.Constants;
+using Talbenor.Domain.Containers;
+using Talbenor.Domain.Formatters;
+using Talbenor.Domain.Index;
+using Talbenor.Domain.Index.Counter;
+using Talbenor.Domain.Index.Exists;
+using Talbenor.Domain.Index.Structure;
+using Talbenor.Domain.Search;
+using Talbenor.Domain.TalbenorDocuments;
+using Talbenor.Domain.Tree;
+using Talbenor.Domain.Validators;
+using Xunit;
+
+namespace Talbenor.Tests
+{
+    /// <summary>
+    /// A small library in a temp folder (two languages, one religion, two English authors, books
+    /// with a blank line between paragraphs), indexed once through IndexManager.
+    /// </summary>
+    public class LibraryFixture : IDisposable
+    {
+        public readonly string Root = Path.Combine(Path.GetTempPath(), "TalbenorDomainTests-" + Guid.NewGuid().ToString("N"));
+        public readonly List<NewFileIndexedArgs> Progress = new List<NewFileIndexedArgs>();
+
+        public LibraryFixture()
+        {
+            // Config reads appSettings; they are set as the web service tests set theirs.
+            WebServicesTests.SetAppSetting("BaseInstallFolder", Root);
+            WebServicesTests.SetAppSetting("LengthOfSearchResultInTree", "150");
+            WebServicesTests.SetAppSetting("IndexParagraphByteSize", "40");
+
+            Book("English/Bahai/First Author/Book_of_Light.txt",
+                 "The light of the morning shines upon the garden.", "Every seed in the garden waits for the light.", "The river runs to the sea and the sea gives rain.");
+            Book("English/Bahai/First Author/Hidden_Words.txt",
+                 "A word of truth is a light for every heart.", "My heart finds peace and my heart rejoices.");
+            Book("English/Bahai/Second Author/Seven_Valleys.txt",
+                 "The journey passes through seven valleys.", "In the valley of search the seeker rides the steed of patience.");
+            Book("German/Bahai/Erster Autor/Buch_des_Lichts.txt", "Das Licht des Morgens scheint auf den Garten.", "Jeder Same wartet auf das Licht.");
+            Book("German/Bahai/Erster Autor/Verborgene_Worte.txt", "Ein Wort der Wahrheit ist ein Licht.");
+            Directory.CreateDirectory(Path.Combine(Root, "INDEX"));
+
+            IndexManager manager = new IndexManager();
+            manager.OnFileINDEXed += (s, e) => Progress.Add(e);
+            manager.UpdateIndex();
+        }
+
+        private void Book(string path, params string[] paragraphs)
+        {
+            string file = Path.Combine(Root, "DATA", path);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, string.Join("\n\n", paragraphs) + "\n");
+        }
+
+        public string BookID(string title)
+        {
+            return IFDocument.GetByTitle(title, "English").ID;
+        }
+
+        public void Dispose()
+        {
+            WebServicesTests.SetAppSetting("LengthOfSearchResultInTree", null);
+            WebServicesTests.SetAppSetting("IndexParagraphByteSize", null);
+            try { Directory.Delete(Root, true); } catch { }
+        }
+    }
+
+    [Collection("AppSettings")]
+    public class DomainTests : IClassFixture<LibraryFixture>
+    {
+        private readonly LibraryFixture library;
+
+        public DomainTests(LibraryFixture library)
+        {
+            this.library = library;
+        }
+
+        private static DataRow[] Rows(DataTable table, NodeType type)
+        {
+            return table.Select("Type = '" + type + "'");
+        }
+
+        private static string[] Titles(DataRow[] rows)
+        {
+            return rows.Select(r => (string)r["Title"]).OrderBy(t => t).ToArray();
+        }
+
+        // Job 3: index
+        [Fact]
+        public void UpdateIndexBuildsAnIndexForEachLanguageWithProgress()
+        {
+            Assert.True(Directory.Exists(Path.Combine(library.Root, "INDEX", "English")));
+            Assert.True(Directory.Exists(Path.Combine(library.Root, "INDEX", "German")));
+            Assert.True(IndexExists.IsIndexCreatedForAllLanguages());
+            Assert.True(IndexExists.IsIndexUpToDateForAllLanguages());
+            Assert.Contains(library.Progress, p => p.Title == "Seven_Valleys.txt" && p.Religion == "Bahai");
+            Assert.Contains(library.Progress, p => p.Langauge == "German" && p.PercentDone == 100);
+        }
+
+        // Job 4: browse
+        [Fact]
+        public void NavigatorTreeListsFoldersAndBooks()
+        {
+            NavigationDataTable tree = NavigatorTree.GetHierarchicalDataTableTree("English");
+            Assert.Equal(new[] { "Bahai", "First Author", "Second Author" }, Titles(Rows(tree, NodeType.A_Folder)));
+            Assert.Equal(new[] { "Book of Light", "Hidden Words", "Seven Valleys" }, Titles(Rows(tree, NodeType.B_File)));
+            DataRow author = Rows(tree, NodeType.A_Folder).Single(r => (string)r["Title"] == "First Author");
+            DataRow book = Rows(tree, NodeType.B_File).Single(r => (string)r["Title"] == "Hidden Words");
+            Assert.Equal(author["ID"], book["ParentID"]);
+        }
+
+        // Job 6: search
+        [Fact]
+        public void SearchFindsAWordInEachLayout()
+        {
+            SearchHelper helper = new SearchHelper();
+            SearchResultDataTable books = helper.GetSearchResults(SearchResultStructure.BooksOnly, "light", "English");
+            Assert.Equal(new[] { "Book of Light", "Hidden Words" }, Titles(Rows(books, NodeType.B_File)));
+            Assert.Equal(3, Rows(books, NodeType.C_Fragment).Length);
+            Assert.Empty(Rows(books, NodeType.A_Folder));
+
+            SearchResultDataTable authors = helper.GetSearchResults(SearchResultStructure.AuthorAndBooks, "light", "English");
+            Assert.Equal(new[] { "First Author" }, Titles(Rows(authors, NodeType.A_Folder)));
+
+            SearchResultDataTable tree = helper.GetSearchResults(SearchResultStructure.FullTree, "light", "English");
+            Assert.Equal(new[] { "Bahai", "First Author" }, Titles(Rows(tree, NodeType.A_Folder)));
+            Assert.Equal(2, Rows(tree, NodeType.B_File).Length);
+        }
+
+        [Fact]
+        public void SearchFindsAQuotedPhraseOnly()
+        {
+            SearchResultDataTable found = new SearchHelper().GetSearchResults(SearchResultStructure.BooksOnly, "\"light of the morning\"", "English");
+            Assert.Equal(new[] { "Book of Light" }, Titles(Rows(found, NodeType.B_File)));
+            Assert.Single(Rows(found, NodeType.C_Fragment));
+        }
+
+        [Fact]
+        public void SearchKeepsToTheTickedBooks()
+        {
+            string hidden = library.BookID("Hidden Words");
+            SearchQueryContainer query = new SearchQueryContainer("light", new List<string> { hidden }, SearchResultStructure.BooksOnly);
+            SearchResultDataTable found = new SearchHelper().GetSearchResults(query, "English");
+            DataRow book = Assert.Single(Rows(found, NodeType.B_File));
+            Assert.Equal(hidden, book["ID"]);
+            Assert.Single(Rows(found, NodeType.C_Fragment));
+        }
+
+        [Fact]
+        public void SearchInTheOtherLanguageUsesItsOwnIndex()
+        {
+            SearchResultDataTable found = new SearchHelper().GetSearchResults(SearchResultStructure.BooksOnly, "Licht", "German");
+            Assert.Equal(new[] { "Buch des Lichts", "Verborgene Worte" }, Titles(Rows(found, NodeType.B_File)));
+        }
+
+        [Fact]
+        public void ValidateQueryRefusesEmptyAndMalformedQueries()
+        {
+            Assert.True(ValidateQuery.IsValidQueryText("light", "English").IsValid);
+            Assert.True(ValidateQuery.IsValidQueryText("light/dark", "English").IsValid);
+            ValidQueryInfo empty = ValidateQuery.IsValidQueryText("", "English");
+            Assert.False(empty.IsValid);
+            Assert.Equal("Empty search string", empty.Message);
+            ValidQueryInfo malformed = ValidateQuery.IsValidQueryText("light AND (", "English");
+            Assert.False(malformed.IsValid);
+            Assert.False(string.IsNullOrEmpty(malformed.Message));
+        }
+
+        // Job 5: read
+        [Fact]
+        public void SimpleFullBookHTMLGivesTheBookText()
+        {
+            string html = new IFDocument(library.BookID("Book of Light"), "English").SimpleFullBookHTML;
+            Assert.StartsWith("<div>", html);
+            Assert.Contains("The light of the morning shines upon the garden.", html);
+            Assert.True(html.IndexOf("Every seed") < html.IndexOf("The river runs"));
+        }
+
+        // Job 7: open a hit
+        [Fact]
+        public void FullBookWithColorFragmentMarksTheHit()
+        {
+            SearchResultDataTable found = new SearchHelper().GetSearchResults(SearchResultStructure.BooksOnly, "river", "English");
+            SearchResultEntity hit = (SearchResultEntity)Assert.Single(Rows(found, NodeType.C_Fragment))["SearchResultEntity"];
+            string html = SearchResultHTMLFormatter.FormatFullBookWithColorFragment(hit);
+            Assert.Contains("<span class='highlight'>", html);
+            Assert.Contains("<span class='foundterm'>river</span>", html);
+            Assert.Contains("id='SEARCHRESULT'", html);
+            Assert.Contains("The light of the morning", html);
+        }
+
+        // Job 15: index facts and document lookups
+        [Fact]
+        public void IndexFactsAnswerFromTheIndex()
+        {
+            Assert.Equal(new[] { "English", "German" }, Languages.ListOfLanguages());
+            Assert.Equal(new[] { "Bahai" }, Religions.ListOfReligions("English"));
+            Assert.Equal(new[] { "First Author", "Second Author" }, Authors.ListOfAuthors("English", "Bahai"));
+
+            List<TermCount> counts = IndexCounter.GetHighFreqTerms("English", library.BookID("Hidden Words"), 5);
+            Assert.Equal("heart", counts[0].Term);
+            Assert.Equal(3, counts[0].Count);
+
+            TermInfo[] terms = HighFreqTerms.GetHighFreqTerms("English", new[] { "contents" });
+            Assert.Equal(5, terms[0].docFreq);
+            Assert.True(terms.Zip(terms.Skip(1), (a, b) => a.docFreq >= b.docFreq).All(x => x));
+        }
+
+        [Fact]
+        public void DocumentLookupsFindBooksAndSiblings()
+        {
+            IFDocument book = IFDocument.GetByTitle("Book of Light", "English");
+            Assert.Equal("First Author", book.Author);
+            Assert.Equal("/english/Bahai/First_Author/Book_of_Light.aspx", book.URL);
+            Assert.Equal("First Author : Book of Light", book.GetBookHeader(BookHeaderType.AuthorAndBook));
+            Assert.Equal(new[] { "Book of Light", "Hidden Words" }, book.GetSiblings().Select(d => d.Title).OrderBy(t => t).ToArray());
+            Assert.Null(IFDocument.GetByTitle("No Such Book", "English"));
+            Assert.Equal(3, Talbenor.Domain.Index.Documents.IndexDocument.GetAllDocuments("English").Count);
+        }
+    }
+}
