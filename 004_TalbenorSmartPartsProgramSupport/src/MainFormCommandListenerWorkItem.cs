@@ -5,10 +5,8 @@ using Talbenor.CommonUI;
 using Talbenor.Common.Events;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.EventBroker;
-using Microsoft.Practices.CompositeUI.UIElements;
 using DevExpress.XtraEditors;
 using Talbenor.Domain;
-using Talbenor.Domain.Tag;
 using Talbenor.Common.Configuration;
 using Talbenor.SmartParts.ProgramSupport.About;
 using Talbenor.SmartParts.Indexer.IndexerNotifier;
@@ -17,10 +15,7 @@ using System.Diagnostics;
 using Talbenor.Domain.Files;
 using Talbenor.SmartParts.ProgramSupport.VersionUpdate;
 using Talbenor.CommonUI.Error;
-using Talbenor.Win.ErrorLog;
 using Talbenor.SmartParts.ProgramSupport.USB;
-using ErrorLogger = Talbenor.Win.ErrorLog.EventLogger;
-using Talbenor.SmartParts.ProgramSupport.VersionUpdate.Update;
 namespace Talbenor.SmartParts.ProgramSupport
 {
     /// <summary>

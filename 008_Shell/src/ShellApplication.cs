@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using Talbenor.Common.CAB;
+using Talbenor.Shell;
 
 #if DEBUG
 using Talbenor.CommonUI.Error;

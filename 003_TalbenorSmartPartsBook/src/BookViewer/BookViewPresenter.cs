@@ -159,7 +159,7 @@ namespace Talbenor.SmartParts.Book.BookViewer
                 IFDocument book = new IFDocument(e.ID, Preferences.Default.Language);
                 // The title is shown at once, on the UI thread, while the full text loads in the
                 // background.
-                View.ShowTitle(book.GetBookHeader(BookHeaderType.SimpleText));
+                View.ShowTitle(book.GetBookHeader(BookHeaderType.AuthorAndBook));
                 bwShowBook.RunWorkerAsync(book);
 
             }

@@ -63,7 +63,7 @@ namespace Talbenor.SmartParts.Book.SimpleHTMLViewer
                 {
                     IFDocument ifDocument = new IFDocument(wi.SearchResultEntity) ;
                     base.View.ShowBookmark(true);
-                    base.View.ShowTitle(ifDocument.GetBookHeader (BookHeaderType.FullBookNameCenter));
+                    base.View.ShowTitle(ifDocument.GetBookHeader (BookHeaderType.FullAllEverything));
 
                 }
                 BackgroundWorker bw = new BackgroundWorker();

@@ -4,7 +4,6 @@ using Microsoft.Practices.ObjectBuilder;
 using CABDevExpress;
 using CABDevExpress.Workspaces;
 using Microsoft.Practices.CompositeUI.Commands;
-using Talbenor.CommonUI.BibleInterface;
 using CABDevExpress.SmartPartInfos;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.WinForms;
@@ -47,7 +46,7 @@ namespace Talbenor.SmartParts.ProgramSupport.GetLanguage
             // program.
             smartPartInfo.Modal = true;
             smartPartInfo.ShowInTaskbar = true;
-            smartPartInfo.Icon = Resources.System;
+            smartPartInfo.Icon = Properties.Resources.System;
             PopWindow.Show(_view, smartPartInfo);
         }
     }

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Windows.Forms;
 using Talbenor.CommonUI.Error;
-using ErrorLogger = Talbenor.Win.ErrorLog.EventLogger;
 
 namespace Talbenor.SmartParts.ProgramSupport.GetLanguage
 {

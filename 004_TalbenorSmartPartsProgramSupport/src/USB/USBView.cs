@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using ErrorLogger = Talbenor.Win.ErrorLog.EventLogger;
 using Talbenor.CommonUI.Error;
 using Microsoft.Practices.ObjectBuilder;
 using DevExpress.XtraEditors;

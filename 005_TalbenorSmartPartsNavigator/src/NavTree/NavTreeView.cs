@@ -4,8 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using DevExpress.XtraEditors;
-using Talbenor.CommonUI.Forms;
-using Talbenor.Domain.Nodes;
 using Talbenor.Constants;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
@@ -40,8 +38,8 @@ namespace Talbenor.SmartParts.Navigator.NavTree
         /// Node type names as strings, compared with the "Type" column of the bound table.
         /// </summary>
         private string 
-            fileID = Enum.GetName(typeof(NodeType), NodeType.File),
-            folderID = Enum.GetName(typeof(NodeType), NodeType.Folder);
+            fileID = Enum.GetName(typeof(NodeType), NodeType.B_File),
+            folderID = Enum.GetName(typeof(NodeType), NodeType.A_Folder);
 
         public NavTreeView()
         {

@@ -4,7 +4,6 @@ using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using CABDevExpress.SmartPartInfos;
 using CABDevExpress.Workspaces;
-using Talbenor.Domain.SmartParts.Book;
 using Talbenor.Constants;
 using Talbenor.CommonUI.Error;
 using Talbenor.Domain.Translator;

@@ -17,9 +17,9 @@ namespace Talbenor.SmartParts.Navigator.NavTree
     {    
         /// <summary>
         /// Type values are compared as strings, so the column must hold the enum name, for example
-        /// "File".
+        /// "B_File".
         /// </summary>
-        private string fileID = Enum.GetName(typeof(NodeType), NodeType.File);
+        private string fileID = Enum.GetName(typeof(NodeType), NodeType.B_File);
         private  List<String> idsOfCheckedBooks;
 
         public List<String> IDsOfCeckedFiles

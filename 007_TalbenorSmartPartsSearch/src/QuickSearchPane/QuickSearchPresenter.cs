@@ -11,7 +11,6 @@ namespace Talbenor.SmartParts.Search.QuickSearchPane
     using Microsoft.Practices.CompositeUI;
     using Microsoft.Practices.CompositeUI.Commands;
     using Microsoft.Practices.CompositeUI.EventBroker;
-    using Microsoft.Practices.CompositeUI.UIElements;
     using Talbenor.Resources;
 
     public class QuickSearchPresenter : Presenter<IQuickSearch>

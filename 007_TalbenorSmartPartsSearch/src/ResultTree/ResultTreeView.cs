@@ -3,7 +3,6 @@ namespace Talbenor.SmartParts.Search.ResultTree
     using System;
     using System.Data;
     using System.Windows.Forms;
-    using DevExpress.Data.Helpers;
     using DevExpress.Utils.Frames;
     using DevExpress.XtraEditors;
     using DevExpress.XtraTreeList;
@@ -65,7 +64,7 @@ namespace Talbenor.SmartParts.Search.ResultTree
         }
 
         /// <summary>
-        /// Only rows whose Type is "Folder" get an image here, open or closed depending on
+        /// Only rows whose Type is A_Folder get an image here, open or closed depending on
         /// expansion; every other row keeps the default image index.
         /// </summary>
         void tree_GetSelectImage(object sender, GetSelectImageEventArgs e)
@@ -75,7 +74,7 @@ namespace Talbenor.SmartParts.Search.ResultTree
                 DataRowView dr = this.tree.GetDataRecordByNode(e.Node) as DataRowView;
                 if (dr != null)
                 {
-                    if ((string)dr.Row["Type"] == "Folder")
+                    if ((string)dr.Row["Type"] == Talbenor.Constants.NodeType.A_Folder.ToString())
                     {
                         e.NodeImageIndex = e.Node.Expanded ? 1 : 0;
                     }

@@ -11,7 +11,6 @@ using System.Web;
 using Talbenor.Domain.Tree;
 using System.IO;
 using Talbenor.Domain.Files;
-using ErrorLogger = Talbenor.Win.ErrorLog.EventLogger;
 
 namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate.ContentUpdate
 {

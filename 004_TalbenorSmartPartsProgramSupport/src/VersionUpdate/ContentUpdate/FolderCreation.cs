@@ -5,7 +5,7 @@ namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate.ContentUpdate {
   public class FolderCreation {
     public static void CreateFolderStructure(string filePath) {
       var file = new FileInfo(filePath);
-      var split = file.Directory.FullName.Split('\\');
+      var split = file.Directory.FullName.Split('\\', '/');
       // The first segment is the drive, which the root already supplies, so it is blanked.
       split[0] = string.Empty;
       var path = file.Directory.Root.Name;

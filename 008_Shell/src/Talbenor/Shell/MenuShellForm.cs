@@ -89,17 +89,17 @@ namespace Talbenor.Shell
                                                                             Preferences.Default.SearchResultStructure);
             switch (srs)
             {
-                case SearchResultStructure.AuthorBook:
+                case SearchResultStructure.AuthorAndBooks:
                     chkViewSearchAuthorAndBooks.Checked = true;
                     chkViewSearchBooksOnly.Checked = false;
                     chkViewSearchFullTree.Checked = false;
                     break;
-                case SearchResultStructure.BookOnly:
+                case SearchResultStructure.BooksOnly:
                     chkViewSearchAuthorAndBooks.Checked = false;
                     chkViewSearchBooksOnly.Checked = true;
                     chkViewSearchFullTree.Checked = false;
                     break;
-                case SearchResultStructure.FullList:
+                case SearchResultStructure.FullTree:
                     chkViewSearchAuthorAndBooks.Checked = false;
                     chkViewSearchBooksOnly.Checked = false;
                     chkViewSearchFullTree.Checked = true;
@@ -298,21 +298,21 @@ namespace Talbenor.Shell
                 chkViewSearchAuthorAndBooks.Checked = true;
                 chkViewSearchBooksOnly.Checked = false;
                 chkViewSearchFullTree.Checked = false;
-                Preferences.Default.SearchResultStructure = Enum.GetName(typeof(SearchResultStructure), SearchResultStructure.AuthorBook);
+                Preferences.Default.SearchResultStructure = Enum.GetName(typeof(SearchResultStructure), SearchResultStructure.AuthorAndBooks);
             }
             if (e.Item.Name == chkViewSearchBooksOnly.Name)
             {
                 chkViewSearchAuthorAndBooks.Checked = false;
                 chkViewSearchBooksOnly.Checked = true;
                 chkViewSearchFullTree.Checked = false;
-                Preferences.Default.SearchResultStructure = Enum.GetName(typeof(SearchResultStructure), SearchResultStructure.BookOnly);
+                Preferences.Default.SearchResultStructure = Enum.GetName(typeof(SearchResultStructure), SearchResultStructure.BooksOnly);
             }
             if (e.Item.Name == chkViewSearchFullTree.Name)
             {
                 chkViewSearchAuthorAndBooks.Checked = false;
                 chkViewSearchBooksOnly.Checked = false;
                 chkViewSearchFullTree.Checked = true;
-                Preferences.Default.SearchResultStructure = Enum.GetName(typeof(SearchResultStructure), SearchResultStructure.FullList);
+                Preferences.Default.SearchResultStructure = Enum.GetName(typeof(SearchResultStructure), SearchResultStructure.FullTree);
             }
 
             // inform the search display pages to update.

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.EventBroker;
-using Microsoft.Practices.CompositeUI.Events;
 using Microsoft.Practices.CompositeUI.SmartParts;
-using Microsoft.Practices.CompositeUI.UIElements;
 using Talbenor.Domain.Events;
 using Talbenor.Constants;
 using Talbenor.CommonUI.CAB;
@@ -56,7 +54,7 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
             be.Title = "Rename Me";
             be.ParagraphID = e.Search.FoundParagraphID;
             be.QueryText = e.Search.RawQueryPhrase;
-            be.BookmarkType = BookmarkType.Bookmark;
+            be.BookmarkType = BookmarkType.Search;
             be.Language = Talbenor.Resources.Preferences.Default.Language;
             
             be.Fragment = e.Search.Fragment;
@@ -120,7 +118,7 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
 
             if(bookmark != null)
             {
-                if (bookmark.BookmarkType == BookmarkType.Bookmark)
+                if (bookmark.BookmarkType == BookmarkType.Search)
                     ParentID = bookmark.ParentID;
                 else if(bookmark.BookmarkType==BookmarkType.Folder)
                     ParentID= bookmark.ID;
@@ -142,7 +140,7 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
             BookmarkEntity bookmark = View.SelectedBookmark;
             if (bookmark != null)
             {
-                if (bookmark.BookmarkType == BookmarkType.Bookmark)
+                if (bookmark.BookmarkType == BookmarkType.Search)
                     GeneralTools.InternetRun(bookmark.URL);
                 else
                     View.ShowMessage("Select a Bookmark, not a folder.");
@@ -161,7 +159,7 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
 
                 if (bookmark != null)
                 {
-                    if (bookmark.BookmarkType == BookmarkType.Bookmark)
+                    if (bookmark.BookmarkType == BookmarkType.Search)
                         Clipboard.SetText(bookmark.URL);
                 }
             }
@@ -185,7 +183,7 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
                     // nothing happens.
                     switch (bookmark.BookmarkType)
                     {
-                        case BookmarkType.Bookmark:
+                        case BookmarkType.Search:
 
                             SearchResultEntity sr = new SearchResultEntity(bookmark);
                             SearchHTMLWorkItem search = GetSearchHTMLWorkItem(sr);
