@@ -44,7 +44,7 @@ namespace Talbenor.SmartParts.ProgramSupport
                     case "Command://ShellCommands.TOOLS_AddYourDocuments":
                         if (DialogResult.Yes == XtraMessageBox.Show("Simply copy new TXT files into the data folder of choice.\n\nOpen Data Folder?", "Add", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
                         {
-                            Process.Start("explorer.exe", FolderHelper.DATAFolder);
+                            Process.Start(FolderHelper.DATAFolder);
                         }
                         break;
                     case "Command://ShellCommands.TOOLS_ScanForNewDocuments":

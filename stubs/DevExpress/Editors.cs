@@ -536,7 +536,6 @@ namespace DevExpress.XtraEditors
             base.Text = Text;
             Image = properties.Image;
             ImageAlign = ContentAlignment.MiddleLeft;
-            Padding = new Padding(properties.Image == null ? 0 : properties.Image.Width + 4, 0, 0, 0);
         }
 
         protected override void OnLinkClicked(LinkLabelLinkClickedEventArgs e)

@@ -68,6 +68,10 @@ namespace Talbenor.SmartParts.ProgramSupport.USB.DiskInfo
             }
             catch
             {
+                // WMI is there on Windows only; elsewhere the mounted drives are listed instead.
+                foreach (System.IO.DriveInfo drive in System.IO.DriveInfo.GetDrives())
+                    if (drive.IsReady && this[drive.Name] == null)
+                        this.Add(new LogicalDriveInfo { Name = drive.Name, Description = drive.DriveType + " Disk", PickName = drive.Name + " " + drive.DriveType + " Disk" });
                 return false;
             }
 
