@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Talbenor.Resources;
 
 namespace Talbenor.SmartParts.Book
@@ -26,6 +27,19 @@ namespace Talbenor.SmartParts.Book
 
             return "<html><head><meta http-equiv='Content-Type' content='text/html; charset=utf-8'>\n" + style +
                    "</head><body>\n" + Mark(html ?? "", searchTerm) + "\n</body></html>";
+        }
+
+        // The page's own menu is replaced by the view's; the page scrolls to the term, else to the hit.
+        public static void DocumentCompleted(WebBrowser webBrowser, ContextMenuStrip contextMenu)
+        {
+            webBrowser.Document.ContextMenuShowing += delegate(object s, HtmlElementEventArgs args)
+            {
+                contextMenu.Show(Cursor.Position);
+                args.ReturnValue = false;
+            };
+            HtmlElement target = webBrowser.Document.GetElementById("SEARCHTERM") ?? webBrowser.Document.GetElementById("SEARCHRESULT");
+            if (target != null)
+                target.ScrollIntoView(true);
         }
 
         // The first mark gets the id SEARCHTERM so the view can scroll to it.

@@ -128,17 +128,9 @@ namespace Talbenor.SmartParts.Book.BookViewer
                 SetSearchTerm(txtSearch.Text);
         }
 
-        // The page's own menu is replaced by the reader's; the page scrolls to the term, else to the hit.
         private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            webBrowser.Document.ContextMenuShowing += delegate(object s, HtmlElementEventArgs args)
-            {
-                contextMenu.Show(Cursor.Position);
-                args.ReturnValue = false;
-            };
-            HtmlElement target = webBrowser.Document.GetElementById("SEARCHTERM") ?? webBrowser.Document.GetElementById("SEARCHRESULT");
-            if (target != null)
-                target.ScrollIntoView(true);
+            HTMLStyle.DocumentCompleted(webBrowser, contextMenu);
         }
     }
 }

@@ -132,17 +132,9 @@ namespace Talbenor.SmartParts.Book.SimpleHTMLViewer
                 SetSearchTerm(txtSearch.Text);
         }
 
-        // The page's own menu is replaced by the panel's; the page scrolls to the term, else to the hit.
         private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            webBrowser.Document.ContextMenuShowing += delegate(object s, HtmlElementEventArgs args)
-            {
-                contextMenu.Show(Cursor.Position);
-                args.ReturnValue = false;
-            };
-            HtmlElement target = webBrowser.Document.GetElementById("SEARCHTERM") ?? webBrowser.Document.GetElementById("SEARCHRESULT");
-            if (target != null)
-                target.ScrollIntoView(true);
+            HTMLStyle.DocumentCompleted(webBrowser, contextMenu);
         }
     }
 }
