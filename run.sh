@@ -8,7 +8,7 @@ port=${PORT:-8765}
 dotnet build -v q -nologo 008_Shell/Shell.csproj
 dotnet build -v q -nologo stubs/Server/Server.csproj
 out=008_Shell/bin/Debug/net48
-sed -i -e "s#http://library.example#http://localhost:$port#g" -e "s#http://books.google.com#http://localhost:$port#g" \
+sed -i -E -e "s#http://(library.example|books.google.com|localhost:[0-9]+)#http://localhost:$port#g" \
   -e "s#\"OnLineCheckHost\" value=\"[^\"]*\"#\"OnLineCheckHost\" value=\"localhost\"#" \
   -e "s#\"BaseInstallFolder\" value=\"[^\"]*\"#\"BaseInstallFolder\" value=\"${LIBRARY:-}\"#" "$out/Talbenor.Shell.exe.config"
 mono stubs/Server/bin/Debug/net48/Talbenor.StandInServer.exe "$port" &

@@ -30,10 +30,8 @@ namespace Talbenor.Common
                                     "</body>\r\n" +
                                     "</html>\r\n";
 
-                // Counted on the unformatted header. Each "{n:000000}" placeholder is 10
-                // characters and becomes 6 digits, so this count is 16 bytes larger than the
-                // header actually written.
-                int count1 = encoding.GetByteCount(HTML_HTML_FORMAT);
+                // Counted on the header as written: each placeholder becomes 6 digits.
+                int count1 = encoding.GetByteCount(String.Format(HTML_HTML_FORMAT, 0, 0, 0, 0));
                 int count2 = encoding.GetByteCount(HTML_HTML_START);
                 int count3 = encoding.GetByteCount(html);
                 int count4 = encoding.GetByteCount(HTML_HTML_END);

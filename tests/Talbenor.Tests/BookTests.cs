@@ -73,11 +73,14 @@ namespace Talbenor.Tests
             public event EventHandler<BookChosenArgs> BookChosen;
             [EventPublication("event://ForceCSSRefresh")]
             public event EventHandler ForceCSSRefresh;
+            [EventPublication("event://SystemEvents.ShellCommand")]
+            public event EventHandler<CommandArgs> ShellCommand;
             public MainSearchArgs Search;
             public SearchResultEntity Bookmarked;
 
             public void Choose(string id) { BookChosen(this, new BookChosenArgs(id)); }
             public void Restyle() { ForceCSSRefresh(this, EventArgs.Empty); }
+            public void Command(string command) { ShellCommand(this, new CommandArgs(command)); }
             [EventSubscription("event://UserEvents.SearchRequestFromRightClickContaxtMenu")]
             public void OnSearch(object sender, MainSearchArgs e) { Search = e; }
             [EventSubscription("event://UserEvents.AddBookmark")]
@@ -117,6 +120,19 @@ namespace Talbenor.Tests
         {
             SearchResultDataTable found = new SearchHelper().GetSearchResults(SearchResultStructure.BooksOnly, word, "English");
             return (SearchResultEntity)found.Select("Type = '" + NodeType.C_Fragment + "'")[0]["SearchResultEntity"];
+        }
+
+        // Job 11: Help > Help Topics, through the command listener the shell's commands reach
+        [Fact]
+        public void HelpTopicsOpensTheHelpPageInATab()
+        {
+            UIThread.Run(() =>
+            {
+                root.WorkItems.AddNew<Talbenor.SmartParts.ProgramSupport.MainFormCommandListenerWorkItem>();
+                publisher.Command("Command://ShellCommands.HELP.HelpTopics");
+                Pump(() => workspace.SelectedTabPage.ToolTipText == "Help");
+                Assert.Equal(Talbenor.Common.Configuration.Config.HelpURL, Text((Control)workspace.ActiveSmartPart, "lblTitle"));
+            });
         }
 
         // Job 5: read

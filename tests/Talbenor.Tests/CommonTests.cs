@@ -1,3 +1,6 @@
+using System.IO;
+using System.Windows.Forms;
+using Talbenor.Common;
 using Talbenor.Common.Tools;
 using Talbenor.Constants;
 using Xunit;
@@ -26,6 +29,23 @@ namespace Talbenor.Tests
             string pattern = RegExHelper.CleanForRegExPatternUse("a.b(c)*");
             Assert.Matches(pattern, "xa.b(c)*y");
             Assert.DoesNotMatch(pattern, "axb(c)");
+        }
+    
+        // Job 15: HTML copied to the clipboard in the HTML clipboard format, its offsets pointing at the fragment
+        [Fact]
+        public void CopyHtmlToClipBoardWritesTheFragmentBetweenItsOffsets()
+        {
+            string copied = null;
+            UIThread.Run(() =>
+            {
+                ClipBoardHelper.CopyHtmlToClipBoard("<b>light é</b>");
+                object data = Clipboard.GetDataObject().GetData(DataFormats.Html);
+                copied = data as string ?? new StreamReader((Stream)data).ReadToEnd();
+            });
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(copied);
+            int start = int.Parse(System.Text.RegularExpressions.Regex.Match(copied, "StartFragment:(\\d+)").Groups[1].Value);
+            int end = int.Parse(System.Text.RegularExpressions.Regex.Match(copied, "EndFragment:(\\d+)").Groups[1].Value);
+            Assert.Equal("<b>light é</b>", System.Text.Encoding.UTF8.GetString(bytes, start, end - start));
         }
     }
 }
