@@ -201,6 +201,7 @@ namespace Talbenor.Tests
             Assert.Equal(new[] { "English", "German" }, Languages.ListOfLanguages());
             Assert.Equal(new[] { "Bahai" }, Religions.ListOfReligions("English"));
             Assert.Equal(new[] { "First Author", "Second Author" }, Authors.ListOfAuthors("English", "Bahai"));
+            Assert.Equal(new[] { "First Author", "Second Author" }, Authors.ListOfAuthors("English"));
 
             List<TermCount> counts = IndexCounter.GetHighFreqTerms("English", library.BookID("Hidden Words"), 5);
             Assert.Equal("heart", counts[0].Term);

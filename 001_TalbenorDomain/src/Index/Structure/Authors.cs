@@ -73,7 +73,7 @@ namespace Talbenor.Domain.Index.Structure
             IndexSearcher searcher = new IndexSearcher(reader);
             Lucene.Net.Analysis.Analyzer analyzer = SnowBallFactory.GetSnowBall(Language);
             QueryParser queryParser = new QueryParser("contents", analyzer);
-            Query q = queryParser.Parse(string.Format("type:file"));
+            Query q = new TermQuery(new Term("type", Constants.DocumentType.File.ToString()));
 
 
             BookHitCollector collector = new BookHitCollector(searcher);
