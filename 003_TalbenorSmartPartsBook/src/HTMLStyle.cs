@@ -29,6 +29,15 @@ namespace Talbenor.SmartParts.Book
                    "</head><body>\n" + Mark(html ?? "", searchTerm) + "\n</body></html>";
         }
 
+        // The text selected in the page, or else the given term.
+        public static string SelectedText(WebBrowser webBrowser, string otherwise)
+        {
+            string selected = null;
+            if (webBrowser.Document != null)
+                selected = webBrowser.Document.InvokeScript("eval", new object[] { "document.selection ? document.selection.createRange().text : String(window.getSelection())" }) as string;
+            return String.IsNullOrEmpty(selected) ? otherwise : selected;
+        }
+
         // The page's own menu is replaced by the view's; the page scrolls to the term, else to the hit.
         public static void DocumentCompleted(WebBrowser webBrowser, ContextMenuStrip contextMenu)
         {

@@ -85,10 +85,7 @@ namespace Talbenor.SmartParts.Book.SimpleHTMLViewer
         {
             get
             {
-                string selected = null;
-                if (webBrowser.Document != null)
-                    selected = webBrowser.Document.InvokeScript("eval", new object[] { "document.selection ? document.selection.createRange().text : String(window.getSelection())" }) as string;
-                return String.IsNullOrEmpty(selected) ? txtSearch.Text : selected;
+                return HTMLStyle.SelectedText(webBrowser, txtSearch.Text);
             }
         }
 
