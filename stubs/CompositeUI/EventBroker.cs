@@ -30,11 +30,9 @@ namespace Microsoft.Practices.CompositeUI.EventBroker
         public EventPublicationAttribute(string topic, PublicationScope scope = PublicationScope.Global)
         {
             Topic = topic;
-            Scope = scope;
         }
 
         public string Topic { get; private set; }
-        public PublicationScope Scope { get; private set; }
     }
 
     /// <summary>The method, taking (object sender, TArgs e), is called whenever the topic is raised.</summary>

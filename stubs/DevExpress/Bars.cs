@@ -20,7 +20,6 @@ namespace DevExpress.XtraBars
     [Flags] public enum BarCanDockStyle { None = 0, Floating = 1, Left = 2, Top = 4, Right = 8, Bottom = 16, Standalone = 32, All = 63 }
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
     public enum BarItemLinkAlignment { Default, Left, Right }
-    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
     [Flags] public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8 }
 
     internal enum StripKind { Menu, MainMenu, Bar, Status }
@@ -93,7 +92,6 @@ namespace DevExpress.XtraBars
         private string caption = "";
         private Image glyph;
         private bool enabled = true;
-        private BarItemVisibility visibility;
         private readonly Dictionary<ToolStripItem, StripKind> shown = new Dictionary<ToolStripItem, StripKind>();
 
         public event ItemClickEventHandler ItemClick;
@@ -103,7 +101,6 @@ namespace DevExpress.XtraBars
         public string AccessibleName { get; set; }
         public string AccessibleDescription { get; set; }
         public BarManager Manager { get; set; }
-        public string Hint { get; set; }
         public SuperToolTip SuperTip { get; set; }
         public BarShortcut ItemShortcut { get; set; }
         public BarItemPaintStyle PaintStyle { get; set; }
@@ -113,7 +110,6 @@ namespace DevExpress.XtraBars
         public string Caption { get { return caption; } set { caption = value ?? ""; Refresh(); } }
         public Image Glyph { get { return glyph; } set { glyph = value; Refresh(); } }
         public bool Enabled { get { return enabled; } set { enabled = value; Refresh(); } }
-        public BarItemVisibility Visibility { get { return visibility; } set { visibility = value; Refresh(); } }
 
         public void PerformClick() { OnClick(null); }
 
@@ -157,9 +153,8 @@ namespace DevExpress.XtraBars
             item.Text = link.Caption;
             item.Image = glyph;
             item.DisplayStyle = showText && showImage ? ToolStripItemDisplayStyle.ImageAndText : showImage ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text;
-            item.ToolTipText = SuperTip != null ? SuperTip.ToString() : !string.IsNullOrEmpty(Hint) ? Hint : showText ? null : link.Caption;
+            item.ToolTipText = SuperTip != null ? SuperTip.ToString() : showText ? null : link.Caption;
             item.Enabled = enabled;
-            item.Visible = visibility != BarItemVisibility.Never;
             item.Name = Name;
             if (Alignment == BarItemLinkAlignment.Right) item.Alignment = ToolStripItemAlignment.Right;
             ToolStripMenuItem menuItem = item as ToolStripMenuItem;
@@ -172,7 +167,6 @@ namespace DevExpress.XtraBars
     public class BarCheckItem : BarItem
     {
         private bool isChecked;
-        public event EventHandler CheckedChanged;
 
         public bool Checked
         {
@@ -182,7 +176,6 @@ namespace DevExpress.XtraBars
                 if (isChecked == value) return;
                 isChecked = value;
                 Refresh();
-                if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
             }
         }
 
@@ -223,7 +216,6 @@ namespace DevExpress.XtraBars
         public BarSubItem() { LinksPersistInfo = new BarItemLinkCollection(RebuildDropDowns); }
 
         public BarItemLinkCollection LinksPersistInfo { get; private set; }
-        public BarItemLinkCollection ItemLinks { get { return LinksPersistInfo; } }
         public void AddItem(BarItem item) { LinksPersistInfo.Add(item); }
 
         private readonly List<ToolStripDropDownItem> dropDowns = new List<ToolStripDropDownItem>();
@@ -306,7 +298,6 @@ namespace DevExpress.XtraBars
             else
             {
                 item.Enabled = Enabled;
-                item.Visible = Visibility != BarItemVisibility.Never;
                 if (Alignment == BarItemLinkAlignment.Right) item.Alignment = ToolStripItemAlignment.Right;
             }
         }
@@ -334,7 +325,6 @@ namespace DevExpress.XtraBars
         public BarOptions OptionsBar { get; } = new BarOptions();
         public BarManager Manager { get; internal set; }
         public BarItemLinkCollection LinksPersistInfo { get; private set; }
-        public BarItemLinkCollection ItemLinks { get { return LinksPersistInfo; } }
         public void AddItem(BarItem item) { LinksPersistInfo.Add(item); }
 
         internal ToolStrip Strip { get; private set; }
@@ -462,7 +452,6 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
         public BarManager Manager { get; set; }
         public BarItemLinkCollection LinksPersistInfo { get; private set; }
-        public BarItemLinkCollection ItemLinks { get { return LinksPersistInfo; } }
         public void AddItem(BarItem item) { LinksPersistInfo.Add(item); }
 
         public void ShowPopup(Point screenPoint)
@@ -471,11 +460,6 @@ namespace DevExpress.XtraBars
             while (menu.Items.Count > 0) menu.Items[0].Dispose();
             menu.Items.AddRange(LinksPersistInfo.CreateItems(StripKind.Menu).ToArray());
             menu.Show(screenPoint);
-        }
-
-        public void HidePopup()
-        {
-            if (menu != null) menu.Close();
         }
 
         public void BeginInit() { }

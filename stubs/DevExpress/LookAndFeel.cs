@@ -35,7 +35,6 @@ namespace DevExpress.LookAndFeel
         private string skinName = "Classic";
 
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
-        public event EventHandler StyleChanged;
         public string SkinName { get { return skinName; } }
 
         public void SetSkinStyle(string name)
@@ -44,7 +43,6 @@ namespace DevExpress.LookAndFeel
             skinName = name;
             forms.RemoveAll(w => !w.IsAlive);
             foreach (WeakReference w in forms) Apply(w.Target as Control);
-            if (StyleChanged != null) StyleChanged(this, EventArgs.Empty);
         }
 
         internal void Register(Control form)

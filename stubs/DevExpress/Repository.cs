@@ -56,7 +56,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public OpenLinkEventArgs(object editValue) { EditValue = editValue; }
         public object EditValue { get; set; }
-        public bool Handled { get; set; }
     }
     public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
 

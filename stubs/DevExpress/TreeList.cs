@@ -36,8 +36,7 @@ namespace DevExpress.XtraTreeList
 
     public class FocusedNodeChangedEventArgs : NodeEventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node) { OldNode = oldNode; }
-        public TreeListNode OldNode { get; private set; }
+        public FocusedNodeChangedEventArgs(TreeListNode node) : base(node) { }
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
 
@@ -361,9 +360,8 @@ namespace DevExpress.XtraTreeList
         private void SetFocused(TreeListNode node)
         {
             if (node == focused) return;
-            TreeListNode old = focused;
             focused = node;
-            if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(old, node));
+            if (FocusedNodeChanged != null) FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(node));
         }
 
         private static TreeListNode FindNode(TreeListNodes nodes, Predicate<TreeListNode> match)
@@ -576,8 +574,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode { get; private set; }
         public int Count { get { return List.Count; } }
         public TreeListNode this[int index] { get { return List[index]; } }
-        public TreeListNode FirstNode { get { return List.Count == 0 ? null : List[0]; } }
-        public TreeListNode LastNode { get { return List.Count == 0 ? null : List[List.Count - 1]; } }
 
         public void Clear()
         {
@@ -614,7 +610,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNodes Nodes { get; private set; }
         public int ImageIndex { get; set; }
         public object Tag { get; set; }
-        public bool HasChildren { get { return Nodes.Count > 0; } }
         public int Level { get { return ParentNode == null ? 0 : ParentNode.Level + 1; } }
 
         public CheckState CheckState

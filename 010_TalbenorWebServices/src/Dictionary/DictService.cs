@@ -32,8 +32,6 @@ namespace Talbenor.WebServices.Dictionary
     [XmlTypeAttribute(Namespace = "http://library.example/webservices/")]
     public class WordDefinition
     {
-        public string Word { get; set; }
-
         public Definition[] Definitions { get; set; }
     }
 
