@@ -16,11 +16,12 @@ namespace Microsoft.Practices.CompositeUI
     /// A container of objects, child work items, workspaces, commands, state and services. Objects
     /// added through its collections are built: their properties injected, their event publications
     /// and subscriptions joined to the event broker and their command handlers to this work item's
-    /// commands.
+    /// commands. Removing an object also removes what was created for it.
     /// </summary>
     public class WorkItem
     {
         internal readonly List<object> items = new List<object>();
+        private readonly Dictionary<object, object> createdFor = new Dictionary<object, object>();
 
         public WorkItem()
         {
@@ -82,7 +83,10 @@ namespace Microsoft.Practices.CompositeUI
                         continue;
                     object value;
                     if (p.IsDefined(typeof(CreateNewAttribute), true))
+                    {
                         value = context.BuildNew(p.PropertyType);
+                        context.createdFor[value] = o;
+                    }
                     else if (p.IsDefined(typeof(DependencyAttribute), true))
                         value = context.FindOwn(p.PropertyType) ?? context.BuildNew(p.PropertyType);
                     else if (p.IsDefined(typeof(ServiceDependencyAttribute), true))
@@ -107,8 +111,12 @@ namespace Microsoft.Practices.CompositeUI
         {
             if (!items.Remove(o))
                 return;
+            createdFor.Remove(o);
             EventTopics.Unregister(o);
             Commands.UnregisterHandlers(o);
+            foreach (KeyValuePair<object, object> built in new List<KeyValuePair<object, object>>(createdFor))
+                if (built.Value == o)
+                    Remove(built.Key);
             WorkItem child = o as WorkItem;
             if (child != null)
             {

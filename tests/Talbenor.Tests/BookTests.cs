@@ -144,6 +144,7 @@ namespace Talbenor.Tests
                 Assert.Equal("Book Reader", workspace.SelectedTabPage.Text);
                 publisher.Choose(library.BookID("Book of Light"));
                 Pump(() => reader.DocumentText != null && reader.DocumentText.Contains("The light of the morning shines upon the garden."));
+                Assert.True(reader.DocumentText.IndexOf("Every seed") < reader.DocumentText.IndexOf("The river runs"));
                 Assert.Equal("First Author : Book of Light", Text(reader, "lblTitle"));
             });
         }
@@ -154,18 +155,23 @@ namespace Talbenor.Tests
         {
             UIThread.Run(() =>
             {
-                SearchResultEntity hit = Hit("river");
-                root.WorkItems.AddNew<SearchHTMLWorkItem>().Show(workspace, hit);
+                SearchResultEntity hit = Hit("every");
+                SearchHTMLWorkItem wi = root.WorkItems.AddNew<SearchHTMLWorkItem>();
+                wi.Show(workspace, hit);
                 SimpleHTMLView tab = Tab(hit.RawQueryPhrase);
                 Pump(() => tab.DocumentText.Contains("highlight'>"));
-                Assert.Contains("<span class='foundterm'>river</span>", tab.DocumentText);
-                Assert.Contains("The light of the morning", tab.DocumentText);
+                Assert.Contains("<span class='highlight'><span class='foundterm'>Every</span> seed", tab.DocumentText);
                 Assert.Equal("Bahai : First Author : Book of Light", Text(tab, "lblTitle"));
 
                 ((Button)tab.Controls.Find("btnBookmark", true)[0]).PerformClick();
                 Assert.Same(hit, publisher.Bookmarked);
                 ((Button)tab.Controls.Find("btnClose", true)[0]).PerformClick();
                 Assert.DoesNotContain(tab, workspace.SmartParts);
+
+                // Opened again in the same work item: one Close closes its own tab only.
+                wi.Show(workspace, hit);
+                ((Button)Tab(hit.RawQueryPhrase).Controls.Find("btnClose", true)[0]).PerformClick();
+                Assert.Contains(reader, workspace.SmartParts);
             });
         }
 

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
-using Talbenor.Common.Events;
 using Talbenor.Constants;
 using Talbenor.Domain.Containers;
-using Talbenor.Domain.Formatters;
 using Talbenor.Domain.Index;
 using Talbenor.Domain.Index.Counter;
-using Talbenor.Domain.Index.Exists;
 using Talbenor.Domain.Index.Structure;
 using Talbenor.Domain.Search;
 using Talbenor.Domain.TalbenorDocuments;
@@ -20,13 +17,12 @@ using Xunit;
 namespace Talbenor.Tests
 {
     /// <summary>
-    /// A small library in a temp folder (two languages, one religion, two English authors, books
+    /// A small library in a temp folder (two languages, a religion each, two English authors, books
     /// with a blank line between paragraphs), indexed once through IndexManager.
     /// </summary>
     public class LibraryFixture : IDisposable
     {
         public readonly string Root = Path.Combine(Path.GetTempPath(), "TalbenorDomainTests-" + Guid.NewGuid().ToString("N"));
-        public readonly List<NewFileIndexedArgs> Progress = new List<NewFileIndexedArgs>();
 
         public LibraryFixture()
         {
@@ -41,13 +37,11 @@ namespace Talbenor.Tests
                  "A word of truth is a light for every heart.", "My heart finds peace and my heart rejoices.");
             Book("English/Bahai/Second Author/Seven_Valleys.txt",
                  "The journey passes through seven valleys.", "In the valley of search the seeker rides the steed of patience.");
-            Book("German/Bahai/Erster Autor/Buch_des_Lichts.txt", "Das Licht des Morgens scheint auf den Garten.", "Jeder Same wartet auf das Licht.");
-            Book("German/Bahai/Erster Autor/Verborgene_Worte.txt", "Ein Wort der Wahrheit ist ein Licht.");
+            Book("German/Philosophie/Erster Autor/Buch_des_Lichts.txt", "Das Licht des Morgens scheint auf den Garten.", "Jeder Same wartet auf das Licht.");
+            Book("German/Philosophie/Erster Autor/Verborgene_Worte.txt", "Ein Wort der Wahrheit ist ein Licht.");
             Directory.CreateDirectory(Path.Combine(Root, "INDEX"));
 
-            IndexManager manager = new IndexManager();
-            manager.OnFileINDEXed += (s, e) => Progress.Add(e);
-            manager.UpdateIndex();
+            new IndexManager().UpdateIndex();
         }
 
         private void Book(string path, params string[] paragraphs)
@@ -88,30 +82,6 @@ namespace Talbenor.Tests
         private static string[] Titles(DataRow[] rows)
         {
             return rows.Select(r => (string)r["Title"]).OrderBy(t => t).ToArray();
-        }
-
-        // Job 3: index
-        [Fact]
-        public void UpdateIndexBuildsAnIndexForEachLanguageWithProgress()
-        {
-            Assert.True(Directory.Exists(Path.Combine(library.Root, "INDEX", "English")));
-            Assert.True(Directory.Exists(Path.Combine(library.Root, "INDEX", "German")));
-            Assert.True(IndexExists.IsIndexCreatedForAllLanguages());
-            Assert.True(IndexExists.IsIndexUpToDateForAllLanguages());
-            Assert.Contains(library.Progress, p => p.Title == "Seven_Valleys.txt" && p.Religion == "Bahai");
-            Assert.Contains(library.Progress, p => p.Langauge == "German" && p.PercentDone == 100);
-        }
-
-        // Job 4: browse
-        [Fact]
-        public void NavigatorTreeListsFoldersAndBooks()
-        {
-            NavigationDataTable tree = NavigatorTree.GetHierarchicalDataTableTree("English");
-            Assert.Equal(new[] { "Bahai", "First Author", "Second Author" }, Titles(Rows(tree, NodeType.A_Folder)));
-            Assert.Equal(new[] { "Book of Light", "Hidden Words", "Seven Valleys" }, Titles(Rows(tree, NodeType.B_File)));
-            DataRow author = Rows(tree, NodeType.A_Folder).Single(r => (string)r["Title"] == "First Author");
-            DataRow book = Rows(tree, NodeType.B_File).Single(r => (string)r["Title"] == "Hidden Words");
-            Assert.Equal(author["ID"], book["ParentID"]);
         }
 
         // Job 6: search
@@ -171,29 +141,6 @@ namespace Talbenor.Tests
             Assert.False(string.IsNullOrEmpty(malformed.Message));
         }
 
-        // Job 5: read
-        [Fact]
-        public void SimpleFullBookHTMLGivesTheBookText()
-        {
-            string html = new IFDocument(library.BookID("Book of Light"), "English").SimpleFullBookHTML;
-            Assert.StartsWith("<div>", html);
-            Assert.Contains("The light of the morning shines upon the garden.", html);
-            Assert.True(html.IndexOf("Every seed") < html.IndexOf("The river runs"));
-        }
-
-        // Job 7: open a hit
-        [Fact]
-        public void FullBookWithColorFragmentMarksTheHit()
-        {
-            SearchResultDataTable found = new SearchHelper().GetSearchResults(SearchResultStructure.BooksOnly, "river", "English");
-            SearchResultEntity hit = (SearchResultEntity)Assert.Single(Rows(found, NodeType.C_Fragment))["SearchResultEntity"];
-            string html = SearchResultHTMLFormatter.FormatFullBookWithColorFragment(hit);
-            Assert.Contains("<span class='highlight'>", html);
-            Assert.Contains("<span class='foundterm'>river</span>", html);
-            Assert.Contains("id='SEARCHRESULT'", html);
-            Assert.Contains("The light of the morning", html);
-        }
-
         // Job 15: index facts and document lookups
         [Fact]
         public void IndexFactsAnswerFromTheIndex()
@@ -201,14 +148,17 @@ namespace Talbenor.Tests
             Assert.Equal(new[] { "English", "German" }, Languages.ListOfLanguages());
             Assert.Equal(new[] { "Bahai" }, Religions.ListOfReligions("English"));
             Assert.Equal(new[] { "First Author", "Second Author" }, Authors.ListOfAuthors("English", "Bahai"));
+            Assert.Equal(new[] { "Erster Autor" }, Authors.ListOfAuthors("German", "Philosophie"));
             Assert.Equal(new[] { "First Author", "Second Author" }, Authors.ListOfAuthors("English"));
 
             List<TermCount> counts = IndexCounter.GetHighFreqTerms("English", library.BookID("Hidden Words"), 5);
             Assert.Equal("heart", counts[0].Term);
             Assert.Equal(3, counts[0].Count);
+            Assert.Equal(5, counts.Count);
 
             TermInfo[] terms = HighFreqTerms.GetHighFreqTerms("English", new[] { "contents" });
             Assert.Equal(5, terms[0].docFreq);
+            Assert.Equal("the", terms[0].term.Text());
             Assert.True(terms.Zip(terms.Skip(1), (a, b) => a.docFreq >= b.docFreq).All(x => x));
         }
 

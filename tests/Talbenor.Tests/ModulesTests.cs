@@ -238,6 +238,7 @@ namespace Talbenor.Tests
                 Pump(() => tab.DocumentText != null && tab.DocumentText.Contains("highlight'>"));
                 Assert.Contains("<span class='foundterm'>river</span>", tab.DocumentText);
                 Assert.Contains("The light of the morning", tab.DocumentText);
+                Assert.Contains("id='SEARCHRESULT'", tab.DocumentText);
 
                 tree.FocusedNode = Node(results, "Book of Light", NodeType.B_File);
                 Assert.Equal(library.BookID("Book of Light"), listener.Chosen);

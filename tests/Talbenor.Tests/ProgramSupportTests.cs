@@ -122,6 +122,7 @@ namespace Talbenor.Tests
                 WebServicesTests.SetAppSetting("BaseInstallFolder", lib);
                 StartServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data"));
 
+                GetLanguageDomain.Languages(); // as an earlier opening of the window
                 // As GetLanguageWorkItem.Show, but not modal.
                 GetLanguageWorkItem wi = root.WorkItems.AddNew<GetLanguageWorkItem>();
                 GetLanguageView view = wi.SmartParts.AddNew<GetLanguageView>();
@@ -264,6 +265,7 @@ namespace Talbenor.Tests
                 Assert.True(IndexExists.IsIndexCreatedForAllLanguages());
                 Assert.True(recorder.Heard("Indexing English: Seven_Valleys.txt"));
                 Assert.True(recorder.Heard("Index is up to date"));
+                Assert.True(IndexExists.IsIndexUpToDateForAllLanguages());
 
                 Directory.Delete(index, true);
                 root.Items.AddNew<Talbenor.SmartParts.Indexer.ModuleInitiator>();

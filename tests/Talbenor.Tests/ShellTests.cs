@@ -65,6 +65,7 @@ namespace Talbenor.Tests
             string[] saved = { p.SearchResultStructure, p.UIFontSizePt, p.UIColorBackground };
             string temp = Path.Combine(FolderHelper.OkToDeleteFolder, "left-over.htm");
             WorkItem root = new WorkItem();
+            p.UIColorBackground = "#FF8000";
             try
             {
                 UIThread.Run(() =>
@@ -76,6 +77,7 @@ namespace Talbenor.Tests
                     List<string> menus = form.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<MenuStrip>())
                         .SelectMany(m => m.Items.Cast<ToolStripItem>()).Select(i => i.Text).ToList();
                     Assert.Equal(new[] { "&File", "&Tools", "&View", "&Help" }, menus);
+                    Assert.Equal(System.Drawing.Color.FromArgb(255, 128, 0).ToArgb(), ((System.Drawing.Color)Item<BarEditItem>(form, "cboColorBackground").EditValue).ToArgb());
 
                     Item<BarCheckItem>(form, "chkViewSearchBooksOnly").PerformClick();
                     Assert.Equal("BooksOnly", p.SearchResultStructure);
@@ -84,9 +86,9 @@ namespace Talbenor.Tests
                     Assert.Equal(1, heard.FormatChanged);
 
                     Item<BarEditItem>(form, "txtFontSize").EditValue = "14";
-                    Item<BarEditItem>(form, "cboColorBackground").EditValue = System.Drawing.Color.FromArgb(255, 128, 0);
+                    Item<BarEditItem>(form, "cboColorBackground").EditValue = System.Drawing.Color.FromArgb(0, 128, 255);
                     Assert.Equal("14", p.UIFontSizePt);
-                    Assert.Equal("#FF8000", p.UIColorBackground);
+                    Assert.Equal("#0080FF", p.UIColorBackground);
                     Assert.True(heard.CssRefreshed >= 2);
 
                     Directory.CreateDirectory(FolderHelper.OkToDeleteFolder);

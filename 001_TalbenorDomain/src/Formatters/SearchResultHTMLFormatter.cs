@@ -73,7 +73,7 @@ namespace Talbenor.Domain.Formatters
 			foreach (var term in Entity.ParsedQueryTerms)
 			{
 				var toFind = @"(?<FRONT>[^\w])(?<word>" + term + @"\w*)(?<END>\W)";
-				var toReplace = " <span class='foundterm'>${word}</span>${END}";
+				var toReplace = "${FRONT}<span class='foundterm'>${word}</span>${END}";
 				
 				Book = Regex.Replace(Book, toFind, toReplace, RegexOptions.IgnoreCase);
 			}
@@ -89,7 +89,7 @@ namespace Talbenor.Domain.Formatters
             foreach (var term in Entity.ParsedQueryTerms)
             {
                 var toFind = @"(?<FRONT>[^\w])(?<word>" + term + @"\w*)(?<END>\W)";
-                var toReplace = " <span class='foundterm'>${word}</span>${END}";
+                var toReplace = "${FRONT}<span class='foundterm'>${word}</span>${END}";
 
                 fragment = Regex.Replace(fragment, toFind, toReplace, RegexOptions.IgnoreCase);
             }

@@ -20,9 +20,9 @@ namespace Talbenor.SmartParts.ProgramSupport.GetLanguage
             try
             {
                 WebClient wc = new WebClient();
-                StreamReader resData = new StreamReader(wc.OpenRead(Talbenor.Common.Configuration.Config.LanguageListURL));
                 XmlDocument myXmlDocument = new XmlDocument();
-                myXmlDocument.LoadXml(resData.ReadToEnd());
+                using (StreamReader resData = new StreamReader(wc.OpenRead(Talbenor.Common.Configuration.Config.LanguageListURL)))
+                    myXmlDocument.LoadXml(resData.ReadToEnd());
                 // The path is relative to the document, so the root element must be "languages";
                 // if nothing matches, an empty list is returned.
                 foreach (XmlNode node in myXmlDocument.SelectNodes("languages/l"))

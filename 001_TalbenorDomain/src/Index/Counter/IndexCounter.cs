@@ -53,8 +53,8 @@ namespace Talbenor.Domain.Index.Counter
             List<TermCount> ret = new List<TermCount>();
             foreach (KeyValuePair<string, int> item in _sortedTerms)
             {
-                ret.Add(new TermCount(item.Key, item.Value));
                 if (MaxToReturn < 1) break;
+                ret.Add(new TermCount(item.Key, item.Value));
                 MaxToReturn--;
             }
             List<TermCount> ret2 = ret;

@@ -28,9 +28,9 @@ namespace Talbenor.Domain.Index.Structure
 
 
 
-            // The parser's default operator is OR, so a hit may match either clause alone.
-            // Religion is therefore compared again below, ignoring case.
-            Query q = queryParser.Parse(string.Format("religion:\"{0}\" type:file",Religion));
+            // Religion and type are stored untokenized: all books are read, and religion is
+            // compared below, ignoring case.
+            Query q = new TermQuery(new Term("type", Constants.DocumentType.File.ToString()));
            
 
             BookHitCollector collector = new BookHitCollector(searcher);

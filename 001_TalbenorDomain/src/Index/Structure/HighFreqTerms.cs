@@ -85,7 +85,7 @@ namespace Talbenor.Domain.Index.Structure
 
     public class TermInfo
     {
-        private Term term;
+        public Term term;
         public int docFreq;
 
         public TermInfo(Term t, int df)

@@ -74,8 +74,8 @@ namespace Talbenor.Shell
         {
             cboFont.EditValue = Preferences.Default.UIFontName;
             txtFontSize.EditValue = Preferences.Default.UIFontSizePt;
-            cboColorBackground.EditValue = Color.FromName(Preferences.Default.UIColorBackground);
-            cboColorFont.EditValue = Color.FromName(Preferences.Default.UIColorFont);
+            cboColorBackground.EditValue = ColorTranslator.FromHtml(Preferences.Default.UIColorBackground);
+            cboColorFont.EditValue = ColorTranslator.FromHtml(Preferences.Default.UIColorFont);
             SearchStructure();
         }
 
