@@ -4,7 +4,6 @@ using Talbenor.Domain.Files;
 using Talbenor.Common.Tools;
 using Lucene.Net.Index;
 using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
 
 namespace Talbenor.Domain.Index.Structure
 {
@@ -23,8 +22,6 @@ namespace Talbenor.Domain.Index.Structure
 
             IndexReader reader = IndexReader.Open(FolderHelper.INDEXFolderSub(Language));
             IndexSearcher searcher = new IndexSearcher(reader);
-            Lucene.Net.Analysis.Analyzer analyzer = SnowBallFactory.GetSnowBall(Language);
-            QueryParser queryParser = new QueryParser("contents", analyzer);
 
 
 
@@ -71,8 +68,6 @@ namespace Talbenor.Domain.Index.Structure
 
             IndexReader reader = IndexReader.Open(FolderHelper.INDEXFolderSub(Language));
             IndexSearcher searcher = new IndexSearcher(reader);
-            Lucene.Net.Analysis.Analyzer analyzer = SnowBallFactory.GetSnowBall(Language);
-            QueryParser queryParser = new QueryParser("contents", analyzer);
             Query q = new TermQuery(new Term("type", Constants.DocumentType.File.ToString()));
 
 
