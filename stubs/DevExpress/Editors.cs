@@ -492,6 +492,8 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
+            // Sized to its caption, which the font here may draw wider than the designer allowed.
+            AutoSize = true;
             properties.Changed += (s, e) => { Text = properties.Caption; properties.Appearance.ApplyTo(this); };
         }
 

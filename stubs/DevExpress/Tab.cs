@@ -34,7 +34,12 @@ namespace DevExpress.XtraTab
         public int Count { get { return Pages.Count; } }
         public XtraTabPage this[int index] { get { return (XtraTabPage)Pages[index]; } }
         public void Add(XtraTabPage page) { Pages.Add(page); owner.ShowImage(page); }
-        public void Remove(XtraTabPage page) { Pages.Remove(page); }
+        // Mono selects the next page after a removal without showing it.
+        public void Remove(XtraTabPage page)
+        {
+            Pages.Remove(page);
+            if (owner.SelectedTab != null) owner.SelectedTab.Show();
+        }
         public bool Contains(XtraTabPage page) { return Pages.Contains(page); }
         public int IndexOf(XtraTabPage page) { return Pages.IndexOf(page); }
 

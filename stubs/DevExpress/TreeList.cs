@@ -87,7 +87,7 @@ namespace DevExpress.XtraTreeList
         private int initCount, updateCount, nextId;
         private TreeListNode focused;
         private TreeListColumn editingColumn;
-        private bool checking;
+        private bool checking, clearing;
 
         public TreeList()
         {
@@ -165,10 +165,13 @@ namespace DevExpress.XtraTreeList
             if (pending) Build();
         }
 
+        // Mono moves the selection through the following nodes while they are removed; the focus changes once, to none.
         public void ClearNodes()
         {
+            clearing = true;
             Nodes.List.Clear();
             base.Nodes.Clear();
+            clearing = false;
             SetFocused(null);
         }
 
@@ -384,7 +387,7 @@ namespace DevExpress.XtraTreeList
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            SetFocused(e.Node == null ? null : ((NodeView)e.Node).Owner);
+            if (!clearing) SetFocused(e.Node == null ? null : ((NodeView)e.Node).Owner);
         }
 
         protected override void OnAfterCheck(TreeViewEventArgs e)

@@ -168,6 +168,12 @@ namespace Lucene.Net.QueryParsers
         {
             return new ParsedQuery(inner.Parse(query.Replace("/", "\\/")));
         }
+
+        // 2.x leaves '/' as it is; Parse escapes it.
+        public static string Escape(string s)
+        {
+            return L.QueryParsers.Classic.QueryParser.Escape(s).Replace("\\/", "/");
+        }
     }
 }
 

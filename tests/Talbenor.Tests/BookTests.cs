@@ -155,7 +155,7 @@ namespace Talbenor.Tests
         {
             UIThread.Run(() =>
             {
-                SearchResultEntity hit = Hit("every");
+                SearchResultEntity hit = Hit("every high");
                 SearchHTMLWorkItem wi = root.WorkItems.AddNew<SearchHTMLWorkItem>();
                 wi.Show(workspace, hit);
                 SimpleHTMLView tab = Tab(hit.RawQueryPhrase);
@@ -227,6 +227,11 @@ namespace Talbenor.Tests
                     Assert.Contains("<b>Psalms</b>", books.DocumentText);
                     Assert.Contains("View Full Text", books.DocumentText);
                     Assert.Equal("Lookup Results", Text(books, "lblTitle"));
+
+                    // Closing a tab shows the one to its right.
+                    workspace.SelectedTabPage = workspace.TabPages[1];
+                    ((Button)dictionary.Controls.Find("btnClose", true)[0]).PerformClick();
+                    Assert.True(books.Parent.Visible);
                 }
                 finally
                 {

@@ -36,7 +36,7 @@ namespace Talbenor.Tests
             Book("English/Bahai/First Author/Hidden_Words.txt",
                  "A word of truth is a light for every heart.", "My heart finds peace and my heart rejoices.");
             Book("English/Bahai/Second Author/Seven_Valleys.txt",
-                 "The journey passes through seven valleys.", "In the valley of search the seeker rides the steed of patience.");
+                 "The journey passes through seven valleys.", "In the valley of search the seeker rides the steed of patience.", "Where grows glimwort? (None knows.");
             Book("German/Philosophie/Erster Autor/Buch_des_Lichts.txt", "Das Licht des Morgens scheint auf den Garten.", "Jeder Same wartet auf das Licht.");
             Book("German/Philosophie/Erster Autor/Verborgene_Worte.txt", "Ein Wort der Wahrheit ist ein Licht.");
             Directory.CreateDirectory(Path.Combine(Root, "INDEX"));
@@ -100,6 +100,8 @@ namespace Talbenor.Tests
             SearchResultDataTable tree = helper.GetSearchResults(SearchResultStructure.FullTree, "light", "English");
             Assert.Equal(new[] { "Bahai", "First Author" }, Titles(Rows(tree, NodeType.A_Folder)));
             Assert.Equal(2, Rows(tree, NodeType.B_File).Length);
+            // A passage's own ? and ( are words, not query syntax.
+            Assert.Single(Rows(helper.GetSearchResults(SearchResultStructure.BooksOnly, "glimwort", "English"), NodeType.B_File));
         }
 
         [Fact]

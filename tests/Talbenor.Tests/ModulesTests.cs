@@ -254,25 +254,31 @@ namespace Talbenor.Tests
             UIThread.Run(() =>
             {
                 ResultTreeView results = Query("river", SearchResultStructure.FullTree);
-                Find<TreeList>(results, "tree").FocusedNode = Nodes(results).First(n => (string)n.GetValue("Type") == "C_Fragment");
-                SimpleHTMLView tab = (SimpleHTMLView)right.ActiveSmartPart;
-                ((Button)tab.Controls.Find("btnBookmark", true)[0]).PerformClick();
-
                 BookmarkManagerView view = View<BookmarkManagerView>(left);
-                Assert.Same(view, left.ActiveSmartPart);
                 TreeList tree = Find<TreeList>(view, "tree");
-                Pump(() => view.Created && Nodes(view).Count == 1);
-                BookmarkEntity mark = (BookmarkEntity)tree.GetDataRecordByNode(Nodes(view)[0]);
-                Assert.Equal(BookmarkType.Search, mark.BookmarkType);
-                Assert.Equal("river", mark.QueryText);
-
-                tree.FocusedNode = null;
                 Field<DevExpress.XtraBars.BarButtonItem>(view, "btnAddFolder").PerformClick();
                 BookmarkEntity folder = (BookmarkEntity)tree.GetDataRecordByNode(tree.FocusedNode);
                 Assert.Equal(BookmarkType.Folder, folder.BookmarkType);
-                Assert.Equal(2, Nodes(view).Count);
+                tree.FocusedNode = null;
+
+                Find<TreeList>(results, "tree").FocusedNode = Nodes(results).First(n => (string)n.GetValue("Type") == "C_Fragment");
+                SimpleHTMLView tab = (SimpleHTMLView)right.ActiveSmartPart;
+                ((Button)tab.Controls.Find("btnBookmark", true)[0]).PerformClick();
+                Assert.Same(view, left.ActiveSmartPart);
+                Pump(() => view.Created && Nodes(view).Count == 2);
+                BookmarkEntity mark = (BookmarkEntity)tree.GetDataRecordByNode(Nodes(view)[1]);
+                Assert.Equal(BookmarkType.Search, mark.BookmarkType);
+                Assert.Equal("river", mark.QueryText);
+
+                // Deleting the folder above the bookmark opens no tab.
+                SimpleHTMLView opened = (SimpleHTMLView)right.ActiveSmartPart;
+                Assert.NotSame(tab, opened);
+                ((Button)opened.Controls.Find("btnClose", true)[0]).PerformClick();
+                int tabs = right.SmartParts.Count;
+                tree.FocusedNode = tree.Nodes[0];
                 Field<DevExpress.XtraBars.BarButtonItem>(view, "btnDelete").PerformClick();
                 Assert.Single(Nodes(view));
+                Assert.Equal(tabs, right.SmartParts.Count);
 
                 tree.FocusedNode = null;
                 tree.FocusedNode = tree.Nodes[0];

@@ -94,7 +94,7 @@ namespace Talbenor.Domain.Containers
                         if (QueryWords.Contains(term.TermText())) RealWordCount++;
                     }
                 }
-                List<Token> BookTokens = TokensFromAnalysis(analyzer, Html);
+                List<Token> BookTokens = TokensFromAnalysis(analyzer, QueryParser.Escape(Html.ToLower()));
                 // One pass beyond the last term does the averaging and capping, so they run
                 // exactly once, even when there are no query terms.
                 for (int match = 0; match <= QueryTerms.Count; match++) {

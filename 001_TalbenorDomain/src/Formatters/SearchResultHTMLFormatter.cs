@@ -64,7 +64,7 @@ namespace Talbenor.Domain.Formatters
 
 		private static string ColorizeBookWithFragment(string Fragment,string Book,SearchResultEntity Entity)
 		{
-			//1st colrozie the fragment, 1st so other terms can't inter fear
+			//1st colrozie the fragment; the terms below skip words inside tags
 			var fr = FragmentFinder.FindFragmentInBook(Book, Fragment);
 			Regex reg = new Regex("(?<1>" + fr + ")", RegexOptions.IgnoreCase );
 			Book = reg.Replace(Book, "<m><span class='highlight'>$1</span></m>");
@@ -72,7 +72,7 @@ namespace Talbenor.Domain.Formatters
 			//now colorize the rest
 			foreach (var term in Entity.ParsedQueryTerms)
 			{
-				var toFind = @"(?<FRONT>[^\w])(?<word>" + term + @"\w*)(?<END>\W)";
+				var toFind = @"(?<FRONT>[^\w])(?<word>" + term + @"\w*)(?![^<>]*>)(?<END>\W)";
 				var toReplace = "${FRONT}<span class='foundterm'>${word}</span>${END}";
 				
 				Book = Regex.Replace(Book, toFind, toReplace, RegexOptions.IgnoreCase);
@@ -88,7 +88,7 @@ namespace Talbenor.Domain.Formatters
             //now colorize the rest
             foreach (var term in Entity.ParsedQueryTerms)
             {
-                var toFind = @"(?<FRONT>[^\w])(?<word>" + term + @"\w*)(?<END>\W)";
+                var toFind = @"(?<FRONT>[^\w])(?<word>" + term + @"\w*)(?![^<>]*>)(?<END>\W)";
                 var toReplace = "${FRONT}<span class='foundterm'>${word}</span>${END}";
 
                 fragment = Regex.Replace(fragment, toFind, toReplace, RegexOptions.IgnoreCase);

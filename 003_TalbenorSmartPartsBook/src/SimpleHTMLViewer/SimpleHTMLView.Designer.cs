@@ -47,22 +47,23 @@ namespace Talbenor.SmartParts.Book.SimpleHTMLViewer
             // pnlTop
             // 
             this.pnlTop.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-            this.pnlTop.Controls.Add(this.lblTitle);
             this.pnlTop.Controls.Add(this.lblFind);
             this.pnlTop.Controls.Add(this.txtSearch);
             this.pnlTop.Controls.Add(this.btnBookmark);
             this.pnlTop.Controls.Add(this.btnClose);
+            this.pnlTop.Controls.Add(this.lblTitle);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Name = "pnlTop";
-            this.pnlTop.Size = new System.Drawing.Size(600, 26);
+            this.pnlTop.Size = new System.Drawing.Size(600, 52);
             this.pnlTop.TabIndex = 0;
             // 
             // lblTitle
             // 
             this.lblTitle.AutoSize = false;
-            this.lblTitle.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblTitle.Dock = System.Windows.Forms.DockStyle.Top;
             this.lblTitle.Font = new System.Drawing.Font("Arial Unicode MS", 11.25F, System.Drawing.FontStyle.Bold);
             this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new System.Drawing.Size(600, 26);
             this.lblTitle.TabIndex = 0;
             this.lblTitle.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 

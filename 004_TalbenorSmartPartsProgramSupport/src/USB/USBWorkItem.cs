@@ -22,6 +22,8 @@ namespace Talbenor.SmartParts.ProgramSupport.USB
         public void Show()
         {
             USBView view = SmartParts.AddNew<USBView>();
+            // Room for a message of six lines above the controls.
+            view.Height = 230;
             XtraWindowSmartPartInfo smartPartInfo = new XtraWindowSmartPartInfo();
             smartPartInfo.Title = "Copy to USB";
             smartPartInfo.StartPosition = FormStartPosition.CenterScreen;
