@@ -5,10 +5,7 @@ using System.Windows.Forms;
 
 using Talbenor.Common.CAB;
 using Talbenor.Shell;
-
-#if DEBUG
 using Talbenor.CommonUI.Error;
-#endif
 
 public class ShellApplication : SmartClientApplication<ShellWorkItem, MenuShellForm>
 {
@@ -60,8 +57,6 @@ public class ShellApplication : SmartClientApplication<ShellWorkItem, MenuShellF
             Debug.WriteLine( "FullText = " + x );
         }
 
-#if DEBUG
         ReportError.Show( "HandleUnhandledException Main Top Catcher", x );
-#endif
     }
 }

@@ -216,14 +216,20 @@ namespace Talbenor.Tests
                 WebServicesTests.SetAppSetting("RealBookAtomURL", site + "/books/feeds/volumes?q=");
                 try
                 {
-
+                    // Shown again, the reader keeps one set of handlers; a second click while a lookup
+                    // runs starts none.
+                    root.WorkItems.FindByType<BookViewWorkItem>().Single().Show(workspace);
+                    Click(reader, "mnuDictionary", "light");
                     Click(reader, "mnuDictionary", "light");
                     SimpleHTMLView dictionary = Tab("Dictionary: light");
+                    Assert.Single(workspace.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>(), p => p.ToolTipText == "Dictionary: light");
                     Assert.Contains("<h2>light</h2>", dictionary.DocumentText);
                     Assert.Contains("Library English Dictionary", dictionary.DocumentText);
 
                     Click(reader, "mnuRealBooks", "shepherd");
+                    Click(reader, "mnuRealBooks", "shepherd");
                     SimpleHTMLView books = Tab("Big Library: shepherd");
+                    Assert.Single(workspace.TabPages.Cast<DevExpress.XtraTab.XtraTabPage>(), p => p.ToolTipText == "Big Library: shepherd");
                     Assert.Contains("<b>Psalms</b>", books.DocumentText);
                     Assert.Contains("View Full Text", books.DocumentText);
                     Assert.Equal("Lookup Results", Text(books, "lblTitle"));

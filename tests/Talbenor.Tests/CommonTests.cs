@@ -21,6 +21,7 @@ namespace Talbenor.Tests
         public void CommonPathKeepsThePartAfterTheLanguage()
         {
             Assert.Equal("/Bahai/Author/Book.txt", PathCleaner.CommonPath("English", "/lib/DATA/English/Bahai/Author/Book.txt"));
+            Assert.Equal("/Bahai/Author/Book.txt", PathCleaner.CommonPath("English", "/englishman/DATA/English/Bahai/Author/Book.txt"));
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Talbenor.Constants;
 using Talbenor.Domain.Containers;
+using Talbenor.Domain.Formatters;
 using Talbenor.Domain.Index;
 using Talbenor.Domain.Index.Counter;
 using Talbenor.Domain.Index.Structure;
@@ -28,7 +29,6 @@ namespace Talbenor.Tests
         {
             // Config reads appSettings; they are set as the web service tests set theirs.
             WebServicesTests.SetAppSetting("BaseInstallFolder", Root);
-            WebServicesTests.SetAppSetting("LengthOfSearchResultInTree", "150");
             WebServicesTests.SetAppSetting("IndexParagraphByteSize", "40");
 
             Book("English/Bahai/First Author/Book_of_Light.txt",
@@ -58,7 +58,6 @@ namespace Talbenor.Tests
 
         public void Dispose()
         {
-            WebServicesTests.SetAppSetting("LengthOfSearchResultInTree", null);
             WebServicesTests.SetAppSetting("IndexParagraphByteSize", null);
             try { Directory.Delete(Root, true); } catch { }
         }
@@ -92,6 +91,8 @@ namespace Talbenor.Tests
             SearchResultDataTable books = helper.GetSearchResults(SearchResultStructure.BooksOnly, "light", "English");
             Assert.Equal(new[] { "Book of Light", "Hidden Words" }, Titles(Rows(books, NodeType.B_File)));
             Assert.Equal(3, Rows(books, NodeType.C_Fragment).Length);
+            // Without the setting a passage is cut to 150 characters.
+            Assert.Contains(Rows(books, NodeType.C_Fragment), r => ((string)r["Title"]).Contains("shines upon the garden"));
             Assert.Empty(Rows(books, NodeType.A_Folder));
 
             SearchResultDataTable authors = helper.GetSearchResults(SearchResultStructure.AuthorAndBooks, "light", "English");
@@ -109,7 +110,10 @@ namespace Talbenor.Tests
         {
             SearchResultDataTable found = new SearchHelper().GetSearchResults(SearchResultStructure.BooksOnly, "\"light of the morning\"", "English");
             Assert.Equal(new[] { "Book of Light" }, Titles(Rows(found, NodeType.B_File)));
-            Assert.Single(Rows(found, NodeType.C_Fragment));
+            DataRow hit = Assert.Single(Rows(found, NodeType.C_Fragment));
+            // The whole phrase is marked in the book, around the marks of its words.
+            string book = SearchResultHTMLFormatter.FormatFullBookWithColorFragment((SearchResultEntity)hit["SearchResultEntity"]);
+            Assert.Contains("<span class='foundterm'><span class='foundterm'>light</span> of the", book);
         }
 
         [Fact]
@@ -173,6 +177,8 @@ namespace Talbenor.Tests
             Assert.Equal("First Author : Book of Light", book.GetBookHeader(BookHeaderType.AuthorAndBook));
             Assert.Equal(new[] { "Book of Light", "Hidden Words" }, book.GetSiblings().Select(d => d.Title).OrderBy(t => t).ToArray());
             Assert.Null(IFDocument.GetByTitle("No Such Book", "English"));
+            Assert.Null(Talbenor.Domain.Index.Documents.IndexDocument.GetDocument("0", "English"));
+            Assert.Equal("Error: SearchResultEntity is Null", SearchResultHTMLFormatter.FormatPartialBookWithColorFragment(null));
             Assert.Equal(3, Talbenor.Domain.Index.Documents.IndexDocument.GetAllDocuments("English").Count);
         }
     }

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -195,6 +197,14 @@ namespace Talbenor.Tests
                 Assert.StartsWith("You are up to date", Find<LabelControl>(view, "lblInfo").Text);
                 Assert.Equal("Update Check", view.FindForm().Text);
                 view.Close();
+
+                // Other .txt files beside a language's VERSION.TXT leave its version as it is.
+                string hebrew = Folder("lib", "DATA", "Hebrew");
+                File.WriteAllText(Path.Combine(hebrew, "VERSION.TXT"), "5");
+                for (int i = 0; i < 20; i++)
+                    File.WriteAllText(Path.Combine(hebrew, "notes" + i + ".txt"), "notes");
+                Installed();
+                Assert.Equal("5", File.ReadAllText(Path.Combine(hebrew, "VERSION.TXT")));
             });
         }
 
@@ -241,10 +251,17 @@ namespace Talbenor.Tests
                 view = ShowUSB(stopped);
                 Find<SimpleButton>(view, "btnNext").PerformClick();
                 Find<SimpleButton>(view, "btnCancel").PerformClick();
+                BackgroundWorker copy = (BackgroundWorker)typeof(USBPresenter).GetField("bw", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view.USBPresenter);
+                WaitFor(() => !copy.IsBusy);
+                // The stopped copy writes no start files and is not reported complete.
+                Assert.NotNull(view.Parent);
+                Assert.False(File.Exists(Path.Combine(stopped, "autorun.inf")));
+                Assert.True(Directory.GetFiles(Path.Combine(stopped, "Talbenor"), "Book.txt", SearchOption.AllDirectories).Length < 200);
+
+                // Start again copies it all.
+                Find<SimpleButton>(view, "btnNext").PerformClick();
                 WaitFor(() => view.Parent == null);
-                string[] copied = Directory.Exists(Path.Combine(stopped, "Talbenor"))
-                    ? Directory.GetFiles(Path.Combine(stopped, "Talbenor"), "Book.txt", SearchOption.AllDirectories) : new string[0];
-                Assert.True(copied.Length < 200);
+                Assert.Equal(200, Directory.GetFiles(Path.Combine(stopped, "Talbenor"), "Book.txt", SearchOption.AllDirectories).Length);
             });
         }
 
@@ -272,6 +289,14 @@ namespace Talbenor.Tests
                 recorder.NewFiles();
                 WaitFor(() => recorder.IndexUpdates == 2);
                 Assert.True(IndexExists.IsIndexCreatedForAllLanguages());
+
+                // A book that can't be read fails the scan; once it is gone, the next scan works.
+                string gone = Path.Combine(library.Root, "DATA", "English", "Bahai", "Second Author", "Gone.txt");
+                System.Diagnostics.Process.Start("ln", "-s /nonexistent \"" + gone + "\"").WaitForExit();
+                IndexManager manager = root.Services.Get<IndexManager>();
+                Assert.ThrowsAny<Exception>(() => manager.UpdateIndex());
+                File.Delete(gone);
+                manager.UpdateIndex();
             });
         }
     }

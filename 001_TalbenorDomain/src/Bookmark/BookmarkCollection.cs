@@ -86,9 +86,9 @@ namespace Talbenor.Domain.Bookmark
 
 		public bool Remove(BookmarkEntity item)
 		{
-			bool Removed = true;
-			// A null item returns true and changes nothing. Types other than Search and Folder are
-			// not removed, yet true is reported.
+			bool Removed = false;
+			// A null item returns false and changes nothing. Types other than Search and Folder are
+			// not removed, and false is reported.
 			if (item != null)
 			{
 				switch (item.BookmarkType)
@@ -189,9 +189,8 @@ namespace Talbenor.Domain.Bookmark
 			{
 				try
 				{
-					TextReader r = new StreamReader(FilePath);
-					list = (List<BookmarkEntity>)s.Deserialize(r);
-					r.Close();
+					using (TextReader r = new StreamReader(FilePath))
+						list = (List<BookmarkEntity>)s.Deserialize(r);
 				}
 				catch (System.Exception ex)
 				{

@@ -143,15 +143,17 @@ namespace Talbenor.Domain.Containers
         {
             // Per matched token: 5 if it starts within the first 51 characters, 5 if the next "<"
             // comes before the next ">", 4 if it equals the whole query, 1 for the match and 1 if
-            // it is all upper case.
+            // it is all upper case. The token's place is where its text first shows in the
+            // result; a token whose text is not there, such as a stem, gets neither 5.
             int sendback = 0;
-            if (bookToken.StartOffset() <= 50)
+            int start = rawResult.IndexOf(bookToken.TermText(), StringComparison.CurrentCultureIgnoreCase);
+            if (start >= 0 && start <= 50)
             {
                 sendback += 5;
             }
 
-            int InTag = rawResult.IndexOf("<", bookToken.StartOffset());
-            if (InTag < rawResult.IndexOf(">", bookToken.StartOffset()))
+            int InTag = start < 0 ? -1 : rawResult.IndexOf("<", start);
+            if (InTag >= 0 && InTag < rawResult.IndexOf(">", start))
             {
                 sendback += 5;
             }
@@ -201,10 +203,10 @@ namespace Talbenor.Domain.Containers
             Regex regEx = new Regex("\\\".+?\\\"");
             if (regEx.IsMatch(RawQueryPhrase))
             {
-                string str = SearchHelper.AddPunctRegEx(RawQueryPhrase);
-                foreach (Match m in regEx.Matches(str))
+                foreach (Match m in regEx.Matches(RawQueryPhrase))
                 {
-                    Token terma = new Token(m.Value, 1, 1);
+                    string str = SearchHelper.AddPunctRegEx(m.Value);
+                    Token terma = new Token(str, 1, 1);
                     terms.Add(terma);
                 }
             }

@@ -42,6 +42,9 @@ namespace Talbenor.Domain.Formatters
 
 			var indexBeg = ret.IndexOf("<m>");
 			var indexEnd = ret.IndexOf("</m>");
+			// Without the fragment's markers the part is taken from the start of the book.
+			if (indexBeg < 0 || indexEnd < 0)
+				indexBeg = indexEnd = 0;
 			
 			var minSiz = 1200;
 			var maxSiz = 5000;

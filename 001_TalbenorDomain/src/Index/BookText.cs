@@ -53,7 +53,16 @@ namespace Talbenor.Domain.Index
 			QueryParser qp = new QueryParser("contents", analyzer);
 			Query query = qp.Parse(queryText);
 			BookHitCollector hitCollector = new BookHitCollector(searcher);
-			searcher.Search(query, hitCollector);
+			// The collector holds the found documents, so the reader is closed once the search is
+			// done, or has failed.
+			try
+			{
+				searcher.Search(query, hitCollector);
+			}
+			finally
+			{
+				reader.Close();
+			}
 
 			List<string> paragraphs = new List<string>();
 

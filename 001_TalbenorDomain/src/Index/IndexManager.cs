@@ -57,7 +57,7 @@ namespace Talbenor.Domain.Index
                     // index is left as it is.
                     if (totalFilesInLanguage > 1)
                     {
-                        currentFilesProcessedInLanguage = 1;
+                        currentFilesProcessedInLanguage = 0;
                         string Language = subFolder.Name;
                         Analyzer analyzer = SnowBallFactory.GetSnowBall(Language);
                         string subDirINDEX = FolderHelper.INDEXFolderSub(Language);
@@ -65,15 +65,24 @@ namespace Talbenor.Domain.Index
                         // language's index folder.
                         IndexWriter writer = new IndexWriter(subDirINDEX, analyzer, true);
                         IndexSearcher searcher = Search.IndexSearcherFactory.GetIndexSearcher(subDirINDEX);
-                        // Lifts the writer's default limit on indexed terms per field, so the end
-                        // of a long paragraph group still gets indexed.
-                        writer.SetMaxFieldLength(int.MaxValue);
-                        IndexAdder(Language, subFolder, writer, searcher);
-                        if (OnFileINDEXed != null) OnFileINDEXed(this, new NewFileIndexedArgs(Language, "-", "Optimizing...",-1, 100));
-                        // Optimize runs before Close so the finished index is merged into as few
-                        // segments as possible.
-                        writer.Optimize();
-                        writer.Close();
+                        // The writer and searcher are closed however indexing ends, so the index's
+                        // lock and files are let go.
+                        try
+                        {
+                            // Lifts the writer's default limit on indexed terms per field, so the end
+                            // of a long paragraph group still gets indexed.
+                            writer.SetMaxFieldLength(int.MaxValue);
+                            IndexAdder(Language, subFolder, writer, searcher);
+                            if (OnFileINDEXed != null) OnFileINDEXed(this, new NewFileIndexedArgs(Language, "-", "Optimizing...",-1, 100));
+                            // Optimize runs before Close so the finished index is merged into as few
+                            // segments as possible.
+                            writer.Optimize();
+                        }
+                        finally
+                        {
+                            writer.Close();
+                            searcher.Close();
+                        }
                     }
                     
                 }

@@ -30,7 +30,7 @@ namespace Talbenor.Domain.Search
         /// </summary>
         public override BitArray Bits(IndexReader reader)
         {
-            // Bits cover document numbers below 1,000,000; a larger number would throw in Set.
+            // Bits cover document numbers below 1,000,000 and grow for a larger number.
             BitArray bits = new BitArray(1000000);
 
             int[] tm = new int[1000000];
@@ -40,17 +40,18 @@ namespace Talbenor.Domain.Search
             {
                 foreach (string id in IDs)
                 {
+                    int read = 0;
                     if (reader != null)
                     {
                         TermDocs td = reader.TermDocs(new Term("parentid", id));
-                        // The same buffers are reused per id, so slots not overwritten still hold
-                        // numbers from the previous id and stay marked.
-                        if (td != null) td.Read(tm, tf);
+                        // The same buffers are reused per id; only the slots this read filled
+                        // are marked, document number 0 among them.
+                        if (td != null) read = td.Read(tm, tf);
                     }
-                    foreach (int t in tm)
+                    for (int i = 0; i < read; i++)
                     {
-                        // Document number 0 is never marked, since 0 also means an empty slot.
-                        if ( t > 0) bits.Set(t, true);
+                        if (tm[i] >= bits.Length) bits.Length = tm[i] + 1;
+                        bits.Set(tm[i], true);
                     }
                 }
             }

@@ -96,88 +96,94 @@ namespace Talbenor.Domain.Search
             // Index folder and analyzer both come from Language, so the query is parsed and the
             // fragments highlighted with that language's analyzer.
             IndexSearcher searcher = IndexSearcherFactory.GetIndexSearcher(FolderHelper.INDEXFolderSub(Language));
-            Analyzer analyzer = SnowBallFactory.GetSnowBall(Language);
-            QueryParser queryParser = new QueryParser("contents", analyzer);
-            Query query = queryParser.Parse(queryText);
-
-
-            TopDocs foundDocuments = null;
-
-            BookFilter bookFilter = null;
-
-            // A null or empty list means no filter, so the whole language index is searched.
-            if(IDsToSearch != null && IDsToSearch.Count > 0) {
-              bookFilter = new BookFilter(IDsToSearch);
-            }
-
-            // The cap counts hits, not books. Several hits can share one ParentID.
-            foundDocuments = searcher.Search(query, bookFilter, numberOfFoundBooksToShowInResults);
-            
-            
-
-            // Empty pre and post tags return the best fragment as plain text, without highlight
-            // markup.
-            SimpleHTMLFormatter formatter = new SimpleHTMLFormatter("", "");
-            QueryScorer scorer = new QueryScorer(query);
-            Highlighter highlighter = new Highlighter(formatter, scorer);
-            highlighter.SetTextFragmenter(new SimpleFragmenter(fragmentLength));
-            // Lifts the highlighter's analysis limit so that matches deep in long documents can
-            // still yield a fragment.
-            highlighter.SetMaxDocBytesToAnalyze(Int32.MaxValue);
-
-            List<string> DoneThese = new List<string>();
-
-            
-            // order found results by best fit.
-            List<ScoreDoc> ScoreDocs = new List<ScoreDoc>();
-            ScoreDocs.AddRange(foundDocuments.scoreDocs);
-            ScoreDocs.Sort(new DocSorter());
-
-
-            foreach (ScoreDoc scoreDoc in ScoreDocs)
+            // The searcher is closed however the search ends.
+            try
             {
-                IFDocument document = new IFDocument(searcher.Doc(scoreDoc.doc));
-
-                // The first hit of a book adds its book row and any folders. Every hit, including
-                // later ones, adds a fragment row under that book.
-                if (!DoneThese.Contains(document.ParentID))
-                {
-                    DoneThese.Add(document.ParentID);
+                Analyzer analyzer = SnowBallFactory.GetSnowBall(Language);
+                QueryParser queryParser = new QueryParser("contents", analyzer);
+                Query query = queryParser.Parse(queryText);
 
 
-                    switch (searchStructure) 
-                    {
-                        case SearchResultStructure.BooksOnly:
-                            GoodResults.AddBookRow(document.ParentID, null, document.Title, ImageIndex.Document);
-                            break;
-                        default:
-                            string parentID = GetAndMakeParentFolder(searchStructure, GoodResults, document);
-                            GoodResults.AddBookRow(document.ParentID, parentID, document.Title, ImageIndex.Document);
-                            break;
-                    }
+                TopDocs foundDocuments = null;
+
+                BookFilter bookFilter = null;
+
+                // A null or empty list means no filter, so the whole language index is searched.
+                if(IDsToSearch != null && IDsToSearch.Count > 0) {
+                  bookFilter = new BookFilter(IDsToSearch);
                 }
 
-                string fragment = highlighter.GetBestFragment(analyzer, 
-                                                              "contents", 
-                                                              document.SimpleHTML);
-
-
-
-                // fragmentID goes by ref so that fragment row IDs stay unique across all books in
-                // this result.
-                AddFragmentsToTree(query,
-                                   GoodResults,
-                                   document.RawText,
-                                   queryText,
-                                   Language,
-                                   analyzer,
-                                   document.ParentID,
-                                   fragment,
-                                   ref fragmentID,
-                                   document.ID);
-            }
+                // The cap counts hits, not books. Several hits can share one ParentID.
+                foundDocuments = searcher.Search(query, bookFilter, numberOfFoundBooksToShowInResults);
             
-            searcher.Close();
+            
+
+                // Empty pre and post tags return the best fragment as plain text, without highlight
+                // markup.
+                SimpleHTMLFormatter formatter = new SimpleHTMLFormatter("", "");
+                QueryScorer scorer = new QueryScorer(query);
+                Highlighter highlighter = new Highlighter(formatter, scorer);
+                highlighter.SetTextFragmenter(new SimpleFragmenter(fragmentLength));
+                // Lifts the highlighter's analysis limit so that matches deep in long documents can
+                // still yield a fragment.
+                highlighter.SetMaxDocBytesToAnalyze(Int32.MaxValue);
+
+                List<string> DoneThese = new List<string>();
+
+            
+                // order found results by best fit.
+                List<ScoreDoc> ScoreDocs = new List<ScoreDoc>();
+                ScoreDocs.AddRange(foundDocuments.scoreDocs);
+                ScoreDocs.Sort(new DocSorter());
+
+
+                foreach (ScoreDoc scoreDoc in ScoreDocs)
+                {
+                    IFDocument document = new IFDocument(searcher.Doc(scoreDoc.doc));
+
+                    // The first hit of a book adds its book row and any folders. Every hit, including
+                    // later ones, adds a fragment row under that book.
+                    if (!DoneThese.Contains(document.ParentID))
+                    {
+                        DoneThese.Add(document.ParentID);
+
+
+                        switch (searchStructure) 
+                        {
+                            case SearchResultStructure.BooksOnly:
+                                GoodResults.AddBookRow(document.ParentID, null, document.Title, ImageIndex.Document);
+                                break;
+                            default:
+                                string parentID = GetAndMakeParentFolder(searchStructure, GoodResults, document);
+                                GoodResults.AddBookRow(document.ParentID, parentID, document.Title, ImageIndex.Document);
+                                break;
+                        }
+                    }
+
+                    string fragment = highlighter.GetBestFragment(analyzer, 
+                                                                  "contents", 
+                                                                  document.SimpleHTML);
+
+
+
+                    // fragmentID goes by ref so that fragment row IDs stay unique across all books in
+                    // this result.
+                    AddFragmentsToTree(query,
+                                       GoodResults,
+                                       document.RawText,
+                                       queryText,
+                                       Language,
+                                       analyzer,
+                                       document.ParentID,
+                                       fragment,
+                                       ref fragmentID,
+                                       document.ID);
+                }
+            }
+            finally
+            {
+                searcher.Close();
+            }
             #endregion
 
 
@@ -410,12 +416,11 @@ namespace Talbenor.Domain.Search
             Regex regEx = new Regex("\\\".+?\\\"");
             if (regEx.IsMatch(RawQueryPhrase))
             {
-                // remove pluses  e.g. +what -ever  and make terms x{0,100}
-                string phraseRegEx = AddPunctRegEx(RawQueryPhrase); 
-
-                foreach (Match m in regEx.Matches(phraseRegEx))
+                foreach (Match m in regEx.Matches(RawQueryPhrase))
                 {
-                    Token terma = new Token(m.Value.ToString(), 1, 1);
+                    // remove pluses  e.g. +what -ever  and make terms x{0,100}
+                    string phraseRegEx = AddPunctRegEx(m.Value);
+                    Token terma = new Token(phraseRegEx, 1, 1);
                     terms.Add(terma);
                 }
             }
@@ -445,8 +450,8 @@ namespace Talbenor.Domain.Search
             // remove the saddle brackets
             RawQueryPhrase = RawQueryPhrase.Replace("\"", "");
             
-            // remove + so the regex works
-            RawQueryPhrase = RawQueryPhrase.Replace("+", "\\+");
+            // escape + and the other regex characters so the regex works
+            RawQueryPhrase = RegExHelper.CleanForRegExPatternUse(RawQueryPhrase);
 
             // remove - so the regex works
             RawQueryPhrase = RawQueryPhrase.Replace("-", "\\-");

@@ -246,7 +246,7 @@ namespace Talbenor.Domain.TalbenorDocuments
                             break;
                         case Constants.DocumentType.Paragraph:
                             Document doc = GetDocumentByParentID();
-                            path.LoadXml(doc.Get("pathxml"));
+                            if (doc.Get("pathxml") != null) path.LoadXml(doc.Get("pathxml"));
                             break;
                     }
                 }
@@ -318,6 +318,7 @@ namespace Talbenor.Domain.TalbenorDocuments
                 // within a language index.
                 td.Read(doc, tf);
                 _parentDocument = reader.Document(doc[0]);
+                reader.Close();
             }
             return _parentDocument;
         }

@@ -92,7 +92,7 @@ namespace Talbenor.Domain.Tree
 			foreach (var itm in TheNewDataTable.Rows)
 			{
 				DataRow row = (DataRow)itm;
-				Rows.Add(new object[] { row[0], row[1], row[2], row[3], row[4],row[5] });
+				Rows.Add(new object[] { row[0], row[1], row[2], row[3], row[4],row[5],row[6] });
 			}
 			return this;
 		}

@@ -58,9 +58,8 @@ namespace Talbenor.SmartParts.Book.BookViewer
 		/// </summary>
 		public override void OnViewReady()
 		{
-            // Handlers are added here rather than in the constructor, and BookViewWorkItem calls
-            // OnViewReady again on each later Show, so every call adds another copy of each
-            // handler.
+            // Handlers are added here rather than in the constructor; the view runs OnViewReady
+            // once, when it loads, so each handler is added once.
             bwShowBook.DoWork += new DoWorkEventHandler(bwShowBook_DoWork);
             bwShowBook.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bwShowBook_RunWorkerCompleted);
 
@@ -211,9 +210,8 @@ namespace Talbenor.SmartParts.Book.BookViewer
 
             string languageCode = Preferences.Default.Language;
 
-            // The selected text goes into the path as is, so spaces and other characters are left
-            // for the Uri constructor to handle.
-            string strURL = String.Format("http://{0}.wikipedia.org/wiki/{1}", CountryCodes.GetCode(languageCode), SelectedWord);
+            // The selected text is escaped, so a '#', '?' or '/' in it stays part of the term.
+            string strURL = String.Format("http://{0}.wikipedia.org/wiki/{1}", CountryCodes.GetCode(languageCode), Uri.EscapeDataString(SelectedWord));
             // Each lookup adds a new child work item, so every lookup opens its own panel in the
             // right workspace.
             SimpleHTMLWorkItem simpleHTMLWorkItem = WorkItem.WorkItems.AddNew<SimpleHTMLWorkItem>();
@@ -229,7 +227,9 @@ namespace Talbenor.SmartParts.Book.BookViewer
         [CommandHandler(BookViewConstants.LookupDictionary)]
         public void OnLookupDictionary(object sender, EventArgs e)
         {
-            // Calling RunWorkerAsync again while a lookup is still running throws.
+            // A lookup asked for while one is still running is dropped, as RunWorkerAsync would
+            // throw.
+            if (bwDIC.IsBusy) return;
             OnMessage(this, new StatusMessageArgs("Running Dictionary Lookup", 10, false));
 
             // The term is saved because the selection may change before the lookup ends, and the
@@ -240,11 +240,17 @@ namespace Talbenor.SmartParts.Book.BookViewer
 
         private void bwDIC_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A failed lookup is reported and opens no panel.
+            if (e.Error != null)
+            {
+                ReportError.Show("Dictionary Lookup", e.Error);
+                OnMessage(this, new StatusMessageArgs("Ready", 100, false));
+                return;
+            }
             SimpleHTMLWorkItem simpleHTMLWorkItem = WorkItem.WorkItems.AddNew<SimpleHTMLWorkItem>();
             IWorkspace workspace = WorkItem.RootWorkItem.Workspaces[WorkSpaces.RightWorkSpace];
 
            
-            // If DoWork threw, e.Result rethrows that error here on the UI thread.
             string html = e.Result.ToString();
 
             simpleHTMLWorkItem.Show(workspace, html, "Dictionary: " + WorkItem.State["SEARCHEDTERM"]);
@@ -270,22 +276,29 @@ namespace Talbenor.SmartParts.Book.BookViewer
         [CommandHandler(BookViewConstants.RealBooks)]
         public void OnLookupRealBooks(object sender, EventArgs e)
         {
-            // Like the dictionary lookup, this throws if a lookup is still running.
+            // Like the dictionary lookup, one asked for while one is still running is dropped.
+            if (bwRealBooks.IsBusy) return;
             OnMessage(this, new StatusMessageArgs("Running Million Book Lookup", 10, false));
 
+            // The term is saved for the panel title, as the selection may change meanwhile.
+            WorkItem.State["REALBOOKSTERM"] = View.SelectedText;
             bwRealBooks.RunWorkerAsync(View.SelectedText);
         }
 
         private void bwRealBooks_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                ReportError.Show("Big Library Lookup", e.Error);
+                OnMessage(this, new StatusMessageArgs("Ready", 100, false));
+                return;
+            }
             SimpleHTMLWorkItem simpleHTMLWorkItem = WorkItem.WorkItems.AddNew<SimpleHTMLWorkItem>();
             IWorkspace workspace = WorkItem.RootWorkItem.Workspaces[WorkSpaces.RightWorkSpace];
 
             string html = e.Result.ToString();
 
-            // The title reads the selection at completion time, so it may differ from the term
-            // that was searched.
-            simpleHTMLWorkItem.Show(workspace, html,  "Big Library: " +  View.SelectedText);
+            simpleHTMLWorkItem.Show(workspace, html,  "Big Library: " +  WorkItem.State["REALBOOKSTERM"]);
             OnMessage(this, new StatusMessageArgs("Ready", 100, false));
 
         }

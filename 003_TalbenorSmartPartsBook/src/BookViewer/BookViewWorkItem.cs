@@ -56,9 +56,6 @@ namespace Talbenor.SmartParts.Book.BookViewer
 						if (o == view)
 						{
 							Workspace.Activate(o);
-							// Runs the presenter's start-up again, adding the worker handlers a
-							// further time and reloading the home page when online.
-							view.Presenter.OnViewReady();
 						}
 					}
 				}

@@ -72,8 +72,8 @@ namespace Talbenor.SmartParts.ProgramSupport.GetLanguage {
     #endregion
 
     /// <summary>
-    /// Any failure silently stops the cleanup. This includes a missing data folder, or a folder
-    /// with subfolders but no files, which Directory.Delete refuses.
+    /// A missing data folder silently stops the cleanup. A folder with subfolders but no files,
+    /// which Directory.Delete refuses, is left and the cleanup goes on.
     /// </summary>
     private void DeleteFoldersThatAreEmpty() {
       try {
@@ -82,7 +82,7 @@ namespace Talbenor.SmartParts.ProgramSupport.GetLanguage {
         {
           var directory = new DirectoryInfo(f);
           if (directory.GetFiles().Length == 0)
-            Directory.Delete(f);
+            try { Directory.Delete(f); } catch (IOException) { }
         }
       } catch (Exception) { }
     }

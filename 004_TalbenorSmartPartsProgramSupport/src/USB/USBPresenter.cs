@@ -89,8 +89,13 @@ namespace Talbenor.SmartParts.ProgramSupport.USB
         /// </summary>
         void bw_DoWork(object sender, DoWorkEventArgs e)
         {
+            // Taken off first, so a later run still reports each file once.
+            copyFolders.OnFileCopied -= new EventHandler<Common.Events.StatusMessageArgs>(OnFileCopied);
             copyFolders.OnFileCopied += new EventHandler<Common.Events.StatusMessageArgs>(OnFileCopied);            
             copyFolders.CopyFolder(FolderHelper.LocalApplicationData, View.DriveLetter, true);
+            // A stopped copy writes no start files and no config, and its result is not true, so
+            // it is not reported as complete.
+            if (bw.CancellationPending) return;
             //Create on-the-fly files needed in the USB stick root folder.
             CreateUSBControlFiles.Create(View.DriveLetter);
             AlterConfigForUSB.Alter(View.DriveLetter, View.AllowInternet);
@@ -131,6 +136,8 @@ namespace Talbenor.SmartParts.ProgramSupport.USB
                     System.Windows.Forms.Application.DoEvents();
                 //Launch the process to build the USB bible
                 View.DisableButtons();
+                // A Stop before this run must not stop it.
+                copyFolders.Cancel = false;
                 bw.RunWorkerAsync();
             }
             catch (Exception ex)

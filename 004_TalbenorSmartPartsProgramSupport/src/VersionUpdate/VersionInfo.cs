@@ -109,9 +109,10 @@ namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate
                             break;
                         }
                     }
-                    // When a .txt file yields no version, VERSION.TXT is written as "1". The
+                    // When the folder's VERSION.TXT yields no version, or the folder has none, it
+                    // is written as "1"; another .txt file leaves a VERSION.TXT as it is. The
                     // folder is listed only on a later run.
-                    if (CurrentVersion == -1)
+                    if (CurrentVersion == -1 && (file.Name.ToUpper() == "VERSION.TXT" || !File.Exists(Path.Combine(path.FullName, "VERSION.TXT"))))
                         File.WriteAllText(Path.Combine(path.FullName, "VERSION.TXT"), "1");
                 }
             }

@@ -30,6 +30,7 @@ namespace Talbenor.SmartParts.Navigator.NavTree
         /// in OnViewReady, and reused for every reload.
         /// </summary>
         private readonly BackgroundWorker bw = new BackgroundWorker();
+        private bool reloadWanted;
 
         [EventPublication("event://SystemEvents.BookChosen", PublicationScope.Global)]
         public event EventHandler<BookChosenArgs> OnBookSelected;
@@ -55,8 +56,14 @@ namespace Talbenor.SmartParts.Navigator.NavTree
                 // as we dont want to bog down the form opening with the 
                 // retrieval of the tree information
                 bw.DoWork += (s,e) => e.Result = NavigatorTree.GetHierarchicalDataTableTree(Preferences.Default.Language);
-                // when completed, set the datasource of the view
-                bw.RunWorkerCompleted += (s, e) => base.View.SetDataSource( e.Result as System.Data.DataTable);
+                // when completed, set the datasource of the view; a failed load offers the
+                // rescan, and a reload asked for meanwhile runs now.
+                bw.RunWorkerCompleted += (s, e) =>
+                {
+                    if (e.Error != null) UpdateTreeNodes(e.Error);
+                    else base.View.SetDataSource( e.Result as System.Data.DataTable);
+                    if (reloadWanted) { reloadWanted = false; UpdateTreeNodes(); }
+                };
 
                 PopulateViewWithMostRecent();
             }
@@ -84,20 +91,23 @@ namespace Talbenor.SmartParts.Navigator.NavTree
             }
         }
 
-        private void UpdateTreeNodes()
+        private void UpdateTreeNodes(Exception loadError = null)
         {
             try
             {
-                // A reload asked for while one is still running is dropped, not queued, so the
-                // tree can show the result of the earlier language.
+                // A load that failed on the worker comes back here and offers the rescan below.
+                if (loadError != null) throw loadError;
+                // A reload asked for while one is still running waits for it to end, so the tree
+                // shows the language chosen last.
                 if (!bw.IsBusy)
                     bw.RunWorkerAsync();
+                else
+                    reloadWanted = true;
             }
             catch (Exception ex)
             {
-                // This catch only covers starting the worker. Exceptions thrown inside DoWork come
-                // back in RunWorkerCompleted's e.Error instead, and that handler does not look at
-                // it.
+                // This catch covers starting the worker and, through loadError, the exceptions
+                // thrown inside DoWork, which come back in RunWorkerCompleted's e.Error.
                 XtraMessageBox.Show(string.Format("Hi {0}\n\nThe Index needs to be rescanned. If you have questions email me at {1}.\n\n{2}", Environment.UserName, Config.FeedBackURL, ex.Message));
                 DialogResult dr = XtraMessageBox.Show("Try a re-scan? (If this fails, reboot and try again)", "OK?", MessageBoxButtons.YesNoCancel);
                 if (dr == DialogResult.Yes)

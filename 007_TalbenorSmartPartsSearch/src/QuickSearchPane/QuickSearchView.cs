@@ -41,6 +41,7 @@ namespace Talbenor.SmartParts.Search.QuickSearchPane
                 // unwired.
                 ReportError.Show("QuickSearchView OnLoad", ex);
             }
+            base.OnLoad(e);
         }
 
         private void WireUpCommands()

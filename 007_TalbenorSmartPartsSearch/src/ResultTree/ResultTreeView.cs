@@ -38,6 +38,7 @@ namespace Talbenor.SmartParts.Search.ResultTree
             this.presenter.OnViewReady();
 
             WireUpCommands();
+            base.OnLoad(e);
         }
 
         /// <summary>

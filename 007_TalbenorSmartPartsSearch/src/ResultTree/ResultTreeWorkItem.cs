@@ -33,8 +33,9 @@ namespace Talbenor.SmartParts.Search.ResultTree
                 }
                 else
                 {
-                    // The view is activated only if it is still among the workspace's smart parts;
-                    // otherwise nothing is shown.
+                    // A view whose tab was closed is shown again, then activated for the new query.
+                    if (!Workspace.SmartParts.Contains(view))
+                        Workspace.Show(view, new XtraTabSmartPartInfo("Search Results", "Search Results") { Image = ImagesAndIcons.SearchLibrary });
                     foreach (object o in Workspace.SmartParts)
                     {
                         if (o == (object)view)

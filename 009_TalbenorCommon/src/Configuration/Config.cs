@@ -105,13 +105,15 @@ namespace Talbenor.Common.Configuration
         }
 
         /// <summary>
-        /// Unlike the settings above, a missing value also gives 0, because TryParse overwrites the
-        /// 150 with 0.
+        /// Missing or empty gives 150. Text that is not a number gives 0, because TryParse
+        /// overwrites the 150.
         /// </summary>
         public static int LengthOfSearchResultInTree
         {
             get { 
                 string returnString = get("LengthOfSearchResultInTree");
+                if (string.IsNullOrEmpty(returnString))
+                    return 150;
                 int returnInt = 150;
                 int.TryParse(returnString, out returnInt);
                 return returnInt;

@@ -68,8 +68,9 @@ namespace Talbenor.Common.Tools
             int hashCode = text.GetHashCode();
             if (hashCode < 0)
             {
-                // Math.Abs throws OverflowException when the hash is int.MinValue.
-                hashCode = Math.Abs(hashCode);
+                // Math.Abs would throw OverflowException for int.MinValue, which has no positive
+                // counterpart; it gives int.MaxValue instead.
+                hashCode = hashCode == int.MinValue ? int.MaxValue : Math.Abs(hashCode);
             }
 
             return hashCode;

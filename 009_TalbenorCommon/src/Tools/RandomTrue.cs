@@ -13,8 +13,8 @@ namespace Talbenor.Common.Tools
         public static int RollDice(int Size)
         {
             byte[] randomNumber = new byte[1]; // Number between 0 and 255 
-            RNGCryptoServiceProvider Gen = new RNGCryptoServiceProvider();
-            Gen.GetBytes(randomNumber);
+            using (RNGCryptoServiceProvider Gen = new RNGCryptoServiceProvider())
+                Gen.GetBytes(randomNumber);
             int asciiValueOfRandomCharacter = Convert.ToInt32(randomNumber[0]); // Number between 0 and 255
             return (asciiValueOfRandomCharacter % Size) + 1;
         }

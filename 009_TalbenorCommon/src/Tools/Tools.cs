@@ -24,9 +24,11 @@ namespace Talbenor.Common.Tools
         public static string CommonPath(string Language, string FilePath)
         {
             Language = Language.ToLower();
-            // Keeps the part after the first case-insensitive match of Language. If Language is
-            // absent, IndexOf gives -1 and the cut starts at Language.Length - 1.
-            string path = FilePath.Substring(FilePath.ToLower().IndexOf(Language) + Language.Length);
+            // Keeps the part after the first case-insensitive match of the Language folder, the
+            // name between two separators, so the name inside a parent folder's name is passed
+            // over. If that folder is absent, IndexOf gives -1 and the cut starts at its length - 2.
+            string folder = System.IO.Path.DirectorySeparatorChar + Language + System.IO.Path.DirectorySeparatorChar;
+            string path = FilePath.Substring(FilePath.ToLower().IndexOf(folder) + folder.Length - 1);
             return path;
         }
 

@@ -59,6 +59,8 @@ namespace Talbenor.WebServices.Gateways
 
         private void service_GetUpdatesCompleted(object sender, Namespace.GetUpdatesCompletedEventArgs e)
         {
+            // A failed call returns quietly, as offline does: Items keeps its previous contents.
+            if (e.Error != null) return;
             // Clear before AddRange so each reply fully replaces the previous list rather than
             // merging into it.
             masterItems.Clear();

@@ -42,7 +42,7 @@ namespace Talbenor.WebServices.Gateways
                         // and description fall into the default Atom namespace and match "ab:"
                         // queries below. Text containing "dc:" is changed too.
                         if (Line.Length > 0)
-                            sb.Append(Line.Replace("dc:", ""));
+                            sb.AppendLine(Line.Replace("dc:", ""));
                     }
                     sr.Close();
                     xd.LoadXml(sb.ToString());
@@ -64,11 +64,10 @@ namespace Talbenor.WebServices.Gateways
                     {
                         foreach (XmlElement xlist in xllist)
                         {
-                            // Throws when a link has no rel attribute; the catch then drops the
-                            // whole result, not just this entry.
-                            if (xlist.Attributes["rel"].Value.EndsWith("thumbnail"))
+                            // A link with no rel attribute reads as "" and is passed over.
+                            if (xlist.GetAttribute("rel").EndsWith("thumbnail"))
                                 Thumbnail = new Uri(xlist.Attributes["href"].InnerText);
-                            if (xlist.Attributes["rel"].Value.EndsWith("preview"))
+                            if (xlist.GetAttribute("rel").EndsWith("preview"))
                                 PreviewLink = new Uri(xlist.Attributes["href"].InnerText);
 
                         }

@@ -57,6 +57,8 @@ namespace Talbenor.Domain.Index.Counter
                 ret.Add(new TermCount(item.Key, item.Value));
                 MaxToReturn--;
             }
+            searcher.Close();
+            reader.Close();
             List<TermCount> ret2 = ret;
             return ret2;
        
@@ -73,11 +75,12 @@ namespace Talbenor.Domain.Index.Counter
             int[] doc = new int[1000];
             int[] freqs = new int[1000];
 
-            td.Read(doc, freqs);
+            int read = td.Read(doc, freqs);
             List<int> myDocs = new List<int>();
-            // Slots the read did not fill stay 0, and the d > 0 test drops them.
-            foreach (int d in doc)
-                if (d > 0) myDocs.Add(d);
+            // Only the slots the read filled are taken, so document number 0 counts too.
+            for (int i = 0; i < read; i++)
+                myDocs.Add(doc[i]);
+            reader.Close();
 
 
             return myDocs;

@@ -13,7 +13,7 @@ namespace Talbenor.Domain.Index.Documents
 {
     /// <summary>
     /// Static lookups against the per-language Lucene index folder; every method opens its own
-    /// IndexReader and turns any exception into an empty or null result.
+    /// IndexReader, closes it when done and turns any exception into an empty or null result.
     /// </summary>
     public class IndexDocument
     {
@@ -29,10 +29,10 @@ namespace Talbenor.Domain.Index.Documents
                 TermDocs td = reader.TermDocs(new Term("id", ID));
                 int[] tm = new int[1];
                 int[] tf = new int[1];
-                // Read fills at most one slot; if there is no match the slot stays 0, so the
-                // document with number 0 is returned instead of null.
-                td.Read(tm, tf);
-                if (tm.Length > 0) doc = reader.Document(tm[0]);
+                // Read fills at most one slot and says how many it filled; with no match the
+                // document stays null.
+                if (td.Read(tm, tf) > 0) doc = reader.Document(tm[0]);
+                reader.Close();
             }
             catch { }
 
@@ -47,10 +47,10 @@ namespace Talbenor.Domain.Index.Documents
                 TermDocs td = reader.TermDocs(new Term("title", Title));
                 int[] tm = new int[1];
                 int[] tf = new int[1];
-                td.Read(tm, tf);
-                // A match on document number 0 is treated as not found.
-                if (tm.Length > 0)
-                    if (tm[0] > 0) return reader.Document(tm[0]);
+                Document doc = null;
+                if (td.Read(tm, tf) > 0) doc = reader.Document(tm[0]);
+                reader.Close();
+                return doc;
             }
             catch { }
             return null;
@@ -69,13 +69,13 @@ namespace Talbenor.Domain.Index.Documents
                 // At most 10000 postings are read in one call; later matches are not returned.
                 int[] tm = new int[10000];
                 int[] tf = new int[10000];
-                td.Read(tm, tf);
-                foreach (int t in tm)
+                // Only the slots the read filled are taken, so document number 0 counts too.
+                int read = td.Read(tm, tf);
+                for (int i = 0; i < read; i++)
                 {
-                    // Unfilled slots stay 0, so 0 marks an empty slot and document number 0 is
-                    // skipped as well.
-                    if (t > 0) docs.Add(reader.Document(t));
+                    docs.Add(reader.Document(tm[i]));
                 }
+                reader.Close();
             }
             catch { }
 
@@ -94,20 +94,18 @@ namespace Talbenor.Domain.Index.Documents
                 TermDocs td = reader.TermDocs(new Term("author", Author));
                 int[] tm = new int[10000];
                 int[] tf = new int[10000];
-                td.Read(tm, tf);
-                foreach (int t in tm)
+                int read = td.Read(tm, tf);
+                for (int i = 0; i < read; i++)
                 {
-                    if (t > 0)
+                    Document doc = reader.Document(tm[i]);
+                    // Only File documents count as siblings; folders and paragraphs by the
+                    // same author are dropped.
+                    if (doc.Get("type") == Constants.DocumentType.File.ToString()) 
                     {
-                        Document doc = reader.Document(t);
-                        // Only File documents count as siblings; folders and paragraphs by the
-                        // same author are dropped.
-                        if (doc.Get("type") == Constants.DocumentType.File.ToString()) 
-                        {
-                            docs.Add(new IFDocument(doc));
-                        }
+                        docs.Add(new IFDocument(doc));
                     }
                 }
+                reader.Close();
             }
             catch { }
 
@@ -128,11 +126,12 @@ namespace Talbenor.Domain.Index.Documents
                 TermDocs td = reader.TermDocs(new Term("type", Constants.DocumentType.File.ToString()));
                 int[] tm = new int[10000];
                 int[] tf = new int[10000];
-                td.Read(tm, tf);
-                foreach (int t in tm)
+                int read = td.Read(tm, tf);
+                for (int i = 0; i < read; i++)
                 {
-                    if (t > 0) docs.Add(new IFDocument(reader.Document(t)));
+                    docs.Add(new IFDocument(reader.Document(tm[i])));
                 }
+                reader.Close();
             }
             catch { }
 

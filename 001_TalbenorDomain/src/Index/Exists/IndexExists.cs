@@ -47,14 +47,14 @@ namespace Talbenor.Domain.Index.Exists
                         if (reader.NumDocs() > 0)
                         {
                             Document doc = reader.Document(0);
-                            // Opens document 1 as well, so an index holding exactly one document
-                            // throws here.
-                            IFDocument testdoc = new IFDocument(reader.Document(1));
+                            // Opens document 1 as well, when the index holds one.
+                            IFDocument testdoc = reader.NumDocs() > 1 ? new IFDocument(reader.Document(1)) : null;
 
                             // Indexes built without author, religion or title fields on document 0
                             // count as outdated and need rebuilding.
                             if (doc.GetField("author") == null || doc.GetField("religion") == null || doc.GetField("title") == null) areAllOk = false;
                         }
+                        reader.Close();
                     }
                     else
                     {

@@ -44,6 +44,7 @@ namespace Talbenor.Domain.Index.Structure
                 }
 
             }
+            reader.Close();
 
 
 
@@ -83,6 +84,7 @@ namespace Talbenor.Domain.Index.Structure
                 }
 
             }
+            reader.Close();
 
 
 

@@ -38,6 +38,7 @@ namespace Talbenor.Domain.Index.Structure
 				}
 				Term.Next();
 			}
+			reader.Close();
 
 			return list.ToArray();
 		}

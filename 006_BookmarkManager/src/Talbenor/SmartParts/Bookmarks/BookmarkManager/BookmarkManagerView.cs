@@ -30,6 +30,7 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
         {
             presenter.OnViewReady();
             WireUpCommands();
+            base.OnLoad(e);
         }
 
         private BookmarkManagerPresenter presenter;
@@ -149,10 +150,10 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
 
 
                 // The URL column is hidden in the panel but shown during export so the spreadsheet
-                // includes the links. An exception would leave it visible.
+                // includes the links, and hidden again even when the export fails.
                 colURL.Visible = true;
-                tree.ExportToXls(sfd.FileName);
-                colURL.Visible = false;
+                try { tree.ExportToXls(sfd.FileName); }
+                finally { colURL.Visible = false; }
 
                 // Opens the exported file in whatever program is registered for .xls. All
                 // failures, including this one, are swallowed.
