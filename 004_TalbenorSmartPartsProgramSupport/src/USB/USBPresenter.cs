@@ -34,6 +34,7 @@ namespace Talbenor.SmartParts.ProgramSupport.USB
                 bw.DoWork += new DoWorkEventHandler(bw_DoWork);
                 bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
                 bw.ProgressChanged += new ProgressChangedEventHandler(bw_ProgressChanged);
+                copyFolders.OnFileCopied += new EventHandler<Common.Events.StatusMessageArgs>(OnFileCopied);
                 bw.WorkerReportsProgress = true;
                 bw.WorkerSupportsCancellation = true;
                 View.SetUSB(GetUSB());
@@ -89,9 +90,6 @@ namespace Talbenor.SmartParts.ProgramSupport.USB
         /// </summary>
         void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            // Taken off first, so a later run still reports each file once.
-            copyFolders.OnFileCopied -= new EventHandler<Common.Events.StatusMessageArgs>(OnFileCopied);
-            copyFolders.OnFileCopied += new EventHandler<Common.Events.StatusMessageArgs>(OnFileCopied);            
             copyFolders.CopyFolder(FolderHelper.LocalApplicationData, View.DriveLetter, true);
             // A stopped copy writes no start files and no config, and its result is not true, so
             // it is not reported as complete.

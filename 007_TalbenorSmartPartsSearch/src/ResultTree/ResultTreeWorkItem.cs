@@ -22,20 +22,20 @@ namespace Talbenor.SmartParts.Search.ResultTree
         {
             try
             {
+                // Title is not used on either path; the tab caption is always "Search
+                // Results".
+                XtraTabSmartPartInfo spInfo = new XtraTabSmartPartInfo("Search Results", "Search Results"); ;
+                spInfo.Image = ImagesAndIcons.SearchLibrary;
                 if (view == null)
                 {
-                    // Title is not used on either path; the tab caption is always "Search
-                    // Results".
                     view = this.Items.AddNew<ResultTreeView>();
-                    XtraTabSmartPartInfo spInfo = new XtraTabSmartPartInfo("Search Results", "Search Results"); ;
-                    spInfo.Image = ImagesAndIcons.SearchLibrary;
                     Workspace.Show(view, spInfo);
                 }
                 else
                 {
                     // A view whose tab was closed is shown again, then activated for the new query.
                     if (!Workspace.SmartParts.Contains(view))
-                        Workspace.Show(view, new XtraTabSmartPartInfo("Search Results", "Search Results") { Image = ImagesAndIcons.SearchLibrary });
+                        Workspace.Show(view, spInfo);
                     foreach (object o in Workspace.SmartParts)
                     {
                         if (o == (object)view)
