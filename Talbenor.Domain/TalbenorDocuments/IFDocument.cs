@@ -24,10 +24,10 @@ namespace Talbenor.Domain.TalbenorDocuments
     /// </summary>
     public class IFDocument
     {
-        private readonly Document luceneDocment;
-        public IFDocument(Document LuceneDocment)
+        private readonly Document luceneDocument;
+        public IFDocument(Document LuceneDocument)
         {
-            luceneDocment = LuceneDocment;
+            luceneDocument = LuceneDocument;
         }
 
         /// <summary>
@@ -36,12 +36,12 @@ namespace Talbenor.Domain.TalbenorDocuments
         /// </summary>
         public IFDocument(string ID, string Language)
         {
-            luceneDocment = IndexDocument.GetDocument(ID, Language);
+            luceneDocument = IndexDocument.GetDocument(ID, Language);
         }
 
         public IFDocument(Talbenor.Domain.Containers.SearchResultEntity SearchResultEntity)
         {
-            luceneDocment = IndexDocument.GetDocument(SearchResultEntity.ID, SearchResultEntity.Language);
+            luceneDocument = IndexDocument.GetDocument(SearchResultEntity.ID, SearchResultEntity.Language);
             // Keeps the paragraph the search hit landed on so the page can scroll to it.
             ParagraphToFocus = SearchResultEntity.FoundParagraphID;
         }
@@ -76,13 +76,13 @@ namespace Talbenor.Domain.TalbenorDocuments
             get
             {
                 string name = null;
-                if (luceneDocment != null)
+                if (luceneDocument != null)
                 {
                     // Folder documents fall through the switch, so their title is always null.
                     switch (DocumentType)
                     {
                         case Constants.DocumentType.File:
-                            name = luceneDocment.Get("title");
+                            name = luceneDocument.Get("title");
                             break;
                         case Constants.DocumentType.Paragraph:
                             // A Paragraph has no title of its own; it is read from the parent File
@@ -100,13 +100,13 @@ namespace Talbenor.Domain.TalbenorDocuments
         /// </summary>
         public string ID
         {
-            get { if (luceneDocment != null) return luceneDocment.Get("id"); else return null; }
+            get { if (luceneDocument != null) return luceneDocument.Get("id"); else return null; }
         }
 
         /// <summary>
         /// Return the ParentID for the document, used for Paragraphs
         /// </summary>
-        public string ParentID { get { return luceneDocment.Get("parentid"); } }
+        public string ParentID { get { return luceneDocument.Get("parentid"); } }
 
         private string _paragraphToFocus;
         /// <summary>
@@ -126,7 +126,7 @@ namespace Talbenor.Domain.TalbenorDocuments
             get
             {
                 string bookStructure = "";
-                if (luceneDocment != null)
+                if (luceneDocument != null)
                 {
                     bookStructure = Talbenor.Domain.Index.BookText.CleanFullSimpleHTML(this);
                     bookStructure = Talbenor.Domain.Formatters.BookDisplayFormatter.StructureForLanguage(bookStructure, Language);
@@ -143,7 +143,7 @@ namespace Talbenor.Domain.TalbenorDocuments
             get
             {
                 string text = "";
-                if (luceneDocment != null)
+                if (luceneDocument != null)
                 {
                     // Only this document's own contents are formatted, so for a paragraph this is
                     // just that stored chunk.
@@ -163,9 +163,9 @@ namespace Talbenor.Domain.TalbenorDocuments
             get
             {
                 string text = "";
-                if (luceneDocment != null)
+                if (luceneDocument != null)
                 {
-                    text = luceneDocment.Get("contents");
+                    text = luceneDocument.Get("contents");
                 }
                 return text;
             }
@@ -177,7 +177,7 @@ namespace Talbenor.Domain.TalbenorDocuments
         public string Language
         {
             get {
-                Field field = luceneDocment.GetField("language");
+                Field field = luceneDocument.GetField("language");
                 if (field == null) return null; else return field.StringValue();
             }
         }
@@ -197,7 +197,7 @@ namespace Talbenor.Domain.TalbenorDocuments
         /// </summary>
         public string Religion
         {
-            get { Field field = luceneDocment.GetField("religion");
+            get { Field field = luceneDocument.GetField("religion");
             if (field == null) return null; else return field.StringValue();}
         }
 
@@ -207,7 +207,7 @@ namespace Talbenor.Domain.TalbenorDocuments
         public string Author
         {
             get {
-                Field field = luceneDocment.GetField("author");
+                Field field = luceneDocument.GetField("author");
                 if (field == null) return null; else return field.StringValue();
              }
         }
@@ -220,9 +220,9 @@ namespace Talbenor.Domain.TalbenorDocuments
             get
             {
                 // Any missing or unknown type value is treated as Folder.
-                if(luceneDocment.Get("type") == "File")  return Constants.DocumentType.File;
-                if(luceneDocment.Get("type") == "Folder")  return Constants.DocumentType.Folder;
-                if(luceneDocment.Get("type") == "Paragraph")  return Constants.DocumentType.Paragraph;
+                if(luceneDocument.Get("type") == "File")  return Constants.DocumentType.File;
+                if(luceneDocument.Get("type") == "Folder")  return Constants.DocumentType.Folder;
+                if(luceneDocument.Get("type") == "Paragraph")  return Constants.DocumentType.Paragraph;
                 return Constants.DocumentType.Folder;
             }
         }
@@ -236,12 +236,12 @@ namespace Talbenor.Domain.TalbenorDocuments
                 // An empty XmlDocument is returned for folders or a missing pathxml field, so
                 // callers get no FOLDER nodes rather than null.
                 XmlDocument path = new XmlDocument();
-                if (luceneDocment != null)
+                if (luceneDocument != null)
                 {
                     switch (DocumentType)
                     {
                         case Constants.DocumentType.File:
-                            Field field = luceneDocment.GetField("pathxml");
+                            Field field = luceneDocument.GetField("pathxml");
                             if (field != null) path.LoadXml(field.StringValue());
                             break;
                         case Constants.DocumentType.Paragraph:
