@@ -35,7 +35,7 @@ namespace Talbenor.Domain.Containers
         
         public int RealWordCount;
 
-        private string Html;
+        private string PlainText;
 
         public int Score;
 
@@ -81,7 +81,7 @@ namespace Talbenor.Domain.Containers
                 List<string> QueryWords = CreateListOfQueryWords(queryString);
 
                 FoundParagraphID = foundParagraphID;
-                Html = Regex.Replace(rawResult, "<(([^>])+)>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                PlainText = Regex.Replace(rawResult, "<(([^>])+)>", "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 RealWordCount = 0;
                 nonMatchWords = 0;
                 actualNonMatchWords = 0;
@@ -94,7 +94,7 @@ namespace Talbenor.Domain.Containers
                         if (QueryWords.Contains(term.TermText())) RealWordCount++;
                     }
                 }
-                List<Token> BookTokens = TokensFromAnalysis(analyzer, QueryParser.Escape(Html.ToLower()));
+                List<Token> BookTokens = TokensFromAnalysis(analyzer, QueryParser.Escape(PlainText.ToLower()));
                 // One pass beyond the last term does the averaging and capping, so they run
                 // exactly once, even when there are no query terms.
                 for (int match = 0; match <= QueryTerms.Count; match++) {
@@ -120,7 +120,7 @@ namespace Talbenor.Domain.Containers
                         if (RealWordCount > 0) this.Score /= RealWordCount;
                         this.Score += ((nonMatchWords - actualNonMatchWords));
                         // Adds 15 when the tag-free fragment equals the whole query.
-                        if (0 == String.Compare(Html, queryString, StringComparison.CurrentCultureIgnoreCase)) this.Score += 15;
+                        if (0 == String.Compare(PlainText, queryString, StringComparison.CurrentCultureIgnoreCase)) this.Score += 15;
                         if (this.Score > 100) this.Score = 100;
                     }
                 }
