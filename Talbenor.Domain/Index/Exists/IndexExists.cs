@@ -19,10 +19,10 @@ namespace Talbenor.Domain.Index.Exists
         {
             // Each data subfolder is one language; the index is required only for languages whose
             // data folder has subfolders.
-            string[] diis = Directory.GetDirectories(FolderHelper.DATAFolder);
-            foreach (string dii in diis)
+            string[] dataDirs = Directory.GetDirectories(FolderHelper.DATAFolder);
+            foreach (string dataDir in dataDirs)
             {
-                DirectoryInfo d = new DirectoryInfo(dii);
+                DirectoryInfo d = new DirectoryInfo(dataDir);
                 if (d.GetDirectories().Length > 0 && !IndexReader.IndexExists(FolderHelper.INDEXFolderSub(d.Name))) return false;
             }
             return true;
