@@ -219,8 +219,8 @@ namespace Talbenor.Domain.Index
             {
                 
 
-                Encoding filencoding = GetEncoding(file);
-                string filetxt =Talbenor.Domain.Formatters.PlainTextFormatter.CleanForIndexing(File.ReadAllText(file.FullName, filencoding));
+                Encoding fileEncoding = GetEncoding(file);
+                string filetxt =Talbenor.Domain.Formatters.PlainTextFormatter.CleanForIndexing(File.ReadAllText(file.FullName, fileEncoding));
                 ParagraphFormatter formatter = new ParagraphFormatter();
                 List<string> GroupsOfParagraphs = formatter.FormatAndGroup(filetxt);
                 int i = 0;
