@@ -174,7 +174,7 @@ namespace Talbenor.Domain.Files
 			}
 		}
 		
-		public static bool ThereareFiles(string SubFolderName)
+		public static bool ThereAreFiles(string SubFolderName)
 		{
 			EnsureFolderExists(SubFolderName);
 			var path = Path.Combine(LocalApplicationData, SubFolderName);
