@@ -22,10 +22,10 @@ namespace Talbenor.Domain.Index.Structure
 
 			var reader = IndexReader.Open(FolderHelper.INDEXFolderSub(Language));
 
-			var Term = reader.Terms(new Lucene.Net.Index.Term(attrib,""));
-			while (Term.Term() != null)
+			var terms = reader.Terms(new Lucene.Net.Index.Term(attrib,""));
+			while (terms.Term() != null)
 			{
-				var itm = Term.Term();
+				var itm = terms.Term();
 				if (itm.Field() == attrib)
 				{
 					var txt = GeneralTools.ToTitleCase(itm.Text());
@@ -36,7 +36,7 @@ namespace Talbenor.Domain.Index.Structure
 				{
 					break;
 				}
-				Term.Next();
+				terms.Next();
 			}
 			reader.Close();
 
