@@ -11,11 +11,11 @@ namespace Talbenor.Domain.Search
 			string[] items = QueryText.Split(' ');
 			foreach (string txt in items)
 			{
-				var vv = txt;
+				var word = txt;
 				if (txt.ToLower() == "and" || txt.ToLower() == "or" || txt.ToLower() == "not")
-					vv = txt.ToUpper();
+					word = txt.ToUpper();
 
-				ret = ret + " " + (vv); ;
+				ret = ret + " " + (word); ;
 			}
 			return ret.Trim();
 		}
