@@ -1,5 +1,4 @@
 using System;
-using te = Lucene.Net.Analysis.TokenStream;
 using Lucene.Net.Index;
 
 namespace Talbenor.Domain.Search

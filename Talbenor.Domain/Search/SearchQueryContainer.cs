@@ -8,7 +8,6 @@ using Lucene.Net.QueryParsers;
 using Lucene.Net.Documents;
 using Talbenor.Common.Tools;
 using Lucene.Net.Analysis;
-using calnotforlans = Lucene.Net.Analysis;
 using Lucene.Net.Highlight;
 using Talbenor.Domain.Index.Counter;
 using Talbenor.Domain.Index.Structure;

@@ -6,7 +6,6 @@ using Lucene.Net.Index;
 using Lucene.Net.Analysis;
 using Talbenor.Domain.Files;
 using Talbenor.Domain.Search;
-using te = Lucene.Net.Analysis.TokenStream;
 using Talbenor.Common.Tools;
 
 namespace Talbenor.Domain.Index.Counter
