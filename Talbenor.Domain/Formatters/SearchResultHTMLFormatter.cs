@@ -25,9 +25,7 @@ namespace Talbenor.Domain.Formatters
 
 			IFDocument doc = new IFDocument(result);
 			string raw = ColorizeBookWithFragment(result.Fragment, doc.SimpleFullBookHTML, result);
-			var RetVar = BookDisplayFormatter.StructureForLanguage(raw, result.Language);
-
-			return RetVar;
+			return BookDisplayFormatter.StructureForLanguage(raw, result.Language);
 		}
 
 		/// <summary>

@@ -58,8 +58,7 @@ namespace Talbenor.Domain.Index.Counter
             }
             searcher.Close();
             reader.Close();
-            List<TermCount> ret2 = ret;
-            return ret2;
+            return ret;
        
         }
 
