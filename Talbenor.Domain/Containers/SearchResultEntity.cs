@@ -99,7 +99,7 @@ namespace Talbenor.Domain.Containers
                 // exactly once, even when there are no query terms.
                 for (int match = 0; match <= QueryTerms.Count; match++) {
                     if (match < QueryTerms.Count) {
-                        Token queryTerm = (Token)QueryTerms[match];
+                        Token queryTerm = QueryTerms[match];
                         bool counted = false;
                         // Terms shorter than HiLiteTermMinLength never score. For longer ones only
                         // the first equal token, ignoring case, scores, so repeats of a word add

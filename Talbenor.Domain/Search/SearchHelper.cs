@@ -224,7 +224,7 @@ namespace Talbenor.Domain.Search
                 currentPathLevel = currentPathLevel + element.InnerText + "/";
               }
 
-              if(folders.Count >= 1) title = ((XmlElement)folders[folders.Count-1]).InnerText;
+              if(folders.Count >= 1) title = folders[folders.Count-1].InnerText;
               
 
               // Single quotes are doubled for DataTable.Select filter syntax, e.g. "Saint's/"
