@@ -15,7 +15,7 @@ namespace Talbenor.Domain.Search
 				if (txt.ToLower() == "and" || txt.ToLower() == "or" || txt.ToLower() == "not")
 					word = txt.ToUpper();
 
-				ret = ret + " " + (word); ;
+				ret = ret + " " + word;
 			}
 			return ret.Trim();
 		}
