@@ -32,8 +32,6 @@ namespace Talbenor.Domain.Validators
 
                     QueryParser qp = new QueryParser("contents", snowball);
 
-                    QueryText = string.Format("{0}", QueryText);
-
                     try
                     {
                         qp.Parse(QueryText);
