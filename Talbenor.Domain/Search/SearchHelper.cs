@@ -271,7 +271,7 @@ namespace Talbenor.Domain.Search
         {
             get
             {
-                if (regExPhrase == null) regExPhrase = new Regex("\\\".+?\\\"", RegexOptions.IgnoreCase | RegexOptions.Singleline); ;
+                if (regExPhrase == null) regExPhrase = new Regex("\\\".+?\\\"", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 return regExPhrase;
             }
         }
@@ -284,7 +284,7 @@ namespace Talbenor.Domain.Search
         {
             get
             {
-                if (regExStartsWithPunct == null) regExStartsWithPunct = new Regex("^[,.;:]", RegexOptions.IgnoreCase | RegexOptions.Singleline); ;
+                if (regExStartsWithPunct == null) regExStartsWithPunct = new Regex("^[,.;:]", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 return regExStartsWithPunct;
             }
         }
@@ -297,7 +297,7 @@ namespace Talbenor.Domain.Search
         {
             get
             {
-                if (regExNewLineTab == null) regExNewLineTab = new Regex("[\\t\\n\\r]", RegexOptions.IgnoreCase | RegexOptions.Singleline); ;
+                if (regExNewLineTab == null) regExNewLineTab = new Regex("[\\t\\n\\r]", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 return regExNewLineTab;
             }
         }
@@ -309,7 +309,7 @@ namespace Talbenor.Domain.Search
         {
             get
             {
-                if (regExSpaces == null) regExSpaces = new Regex("  "); ;
+                if (regExSpaces == null) regExSpaces = new Regex("  ");
                 return regExSpaces;
             }
         }
@@ -323,7 +323,7 @@ namespace Talbenor.Domain.Search
             {
                 // A character class of hyphen, comma and equals. Each becomes a space in tree
                 // text, so hyphenated words are split.
-                if (regExLines == null) regExLines = new Regex("[" + "-" + "," + "=" + "]", RegexOptions.IgnoreCase | RegexOptions.Singleline); ;
+                if (regExLines == null) regExLines = new Regex("[" + "-" + "," + "=" + "]", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 return regExLines;
             }
         }
