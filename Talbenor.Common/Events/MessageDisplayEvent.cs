@@ -55,16 +55,16 @@ namespace Talbenor.Common.Events
 
 	public class NewFileIndexedArgs : EventArgs
 	{
-		public string Langauge { get; set; }
+		public string Language { get; set; }
 		public string Religion { get; set; }
 		public string Title { get; set; }
 		public int Paragraph { get; set; }
 
 		public decimal PercentDone { get; set; }
 
-		public NewFileIndexedArgs(string Langauge, string Religion, string Title, int Paragraph, decimal PercentDone)
+		public NewFileIndexedArgs(string Language, string Religion, string Title, int Paragraph, decimal PercentDone)
 		{
-			this.Langauge = Langauge;
+			this.Language = Language;
 			this.Religion = Religion;
 			this.Title = Title;
 			this.Paragraph = Paragraph;

@@ -57,7 +57,7 @@ namespace Talbenor.SmartParts.Indexer.IndexerNotifier
 
         void OnFileINDEXed(object sender, NewFileIndexedArgs e)
         {
-            OnMessage(this, new StatusMessageArgs(string.Format("Indexing {0}: {1}", e.Langauge, e.Title), e.PercentDone, false));
+            OnMessage(this, new StatusMessageArgs(string.Format("Indexing {0}: {1}", e.Language, e.Title), e.PercentDone, false));
         }
 
         void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
