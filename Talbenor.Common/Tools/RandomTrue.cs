@@ -15,7 +15,7 @@ namespace Talbenor.Common.Tools
             byte[] randomNumber = new byte[1]; // Number between 0 and 255 
             using (RNGCryptoServiceProvider Gen = new RNGCryptoServiceProvider())
                 Gen.GetBytes(randomNumber);
-            int asciiValueOfRandomCharacter = Convert.ToInt32(randomNumber[0]); // Number between 0 and 255
+            int asciiValueOfRandomCharacter = randomNumber[0]; // Number between 0 and 255
             return (asciiValueOfRandomCharacter % Size) + 1;
         }
     }
