@@ -15,8 +15,8 @@ namespace Talbenor.Common.Tools
             byte[] randomNumber = new byte[1]; // Number between 0 and 255 
             using (RNGCryptoServiceProvider Gen = new RNGCryptoServiceProvider())
                 Gen.GetBytes(randomNumber);
-            int asciiValueOfRandomCharacter = randomNumber[0]; // Number between 0 and 255
-            return (asciiValueOfRandomCharacter % Size) + 1;
+            int randomValue = randomNumber[0]; // Number between 0 and 255
+            return (randomValue % Size) + 1;
         }
     }
 }
