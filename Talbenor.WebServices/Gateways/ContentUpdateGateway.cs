@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Namespace = Talbenor.WebServices.ContentUpdate;
+using ContentUpdate = Talbenor.WebServices.ContentUpdate;
 
 namespace Talbenor.WebServices.Gateways
 {
@@ -16,7 +16,7 @@ namespace Talbenor.WebServices.Gateways
         /// </summary>
         public event EventHandler OnRequestSent;
 
-        private List<Namespace.LibraryItem> masterItems = new List<Namespace.LibraryItem>();
+        private List<ContentUpdate.LibraryItem> masterItems = new List<ContentUpdate.LibraryItem>();
         private string language;
 
         /// <summary>
@@ -41,23 +41,23 @@ namespace Talbenor.WebServices.Gateways
 
         private void bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            e.Result = Namespace.UserLibraryService.FullList(language);
+            e.Result = ContentUpdate.UserLibraryService.FullList(language);
         }
 
         private void bw_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // If FullList threw, reading e.Result throws here; a null result or a result of
             // another type skips the update request.
-            List<Namespace.LibraryItem> _Local = (e.Result as List<Namespace.LibraryItem>);
+            List<ContentUpdate.LibraryItem> _Local = (e.Result as List<ContentUpdate.LibraryItem>);
             if (_Local != null)
             {
-                Namespace.WinApp _Proxy = new Namespace.WinApp();
+                ContentUpdate.WinApp _Proxy = new ContentUpdate.WinApp();
                 _Proxy.GetUpdatesCompleted += new Talbenor.WebServices.ContentUpdate.GetUpdatesCompletedEventHandler(service_GetUpdatesCompleted);
                 _Proxy.GetUpdatesAsync(language, _Local.ToArray());
             }
         }
 
-        private void service_GetUpdatesCompleted(object sender, Namespace.GetUpdatesCompletedEventArgs e)
+        private void service_GetUpdatesCompleted(object sender, ContentUpdate.GetUpdatesCompletedEventArgs e)
         {
             // A failed call returns quietly, as offline does: Items keeps its previous contents.
             if (e.Error != null) return;
@@ -72,6 +72,6 @@ namespace Talbenor.WebServices.Gateways
         /// <summary>
         /// Returns the live list, which is cleared and refilled on each reply.
         /// </summary>
-        public  List<Namespace.LibraryItem> Items { get { return this.masterItems; } }
+        public  List<ContentUpdate.LibraryItem> Items { get { return this.masterItems; } }
     }
 }
