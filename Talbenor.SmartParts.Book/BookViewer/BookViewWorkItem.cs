@@ -39,7 +39,7 @@ namespace Talbenor.SmartParts.Book.BookViewer
 					{
 						XtraTabSmartPartInfo xtraSmartPartInfo = new XtraTabSmartPartInfo();
 						xtraSmartPartInfo.Text =  Translator.Get("Book Reader", Thread.CurrentThread.CurrentUICulture);
-						xtraSmartPartInfo.Image = (System.Drawing.Image)ImagesAndIcons.Book;
+						xtraSmartPartInfo.Image = ImagesAndIcons.Book;
 						xtraSmartPartInfo.Tooltip = "Book Reader";
 
 						Workspace.Show(view, xtraSmartPartInfo);
