@@ -12,7 +12,7 @@ namespace Talbenor.SmartParts.Book.SimpleHTMLViewer
 		/// </summary>
 		void ShowHTML(string html);
 		void ShowWebPage(string URL);
-		String MouseOverWord { get; }
+		String SelectedText { get; }
 
         void SetSearchTerm(string word);
         void ShowTitle(string title);

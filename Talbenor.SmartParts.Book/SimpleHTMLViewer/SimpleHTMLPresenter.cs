@@ -85,8 +85,8 @@ namespace Talbenor.SmartParts.Book.SimpleHTMLViewer
         [CommandHandler("command://BookViewConstants.SearchOnBookMenu")]
         public void OnSearchOnBookMenu(object sender, EventArgs e)
         {
-            // Uses whatever word the view last saw under the mouse as the new search term.
-            base.View.SetSearchTerm(base.View.MouseOverWord);
+            // Uses the text selected in the view as the new search term.
+            base.View.SetSearchTerm(base.View.SelectedText);
         }
 
         [CommandHandler("command://BookViewConstants.Bookmark")]

@@ -81,7 +81,7 @@ namespace Talbenor.SmartParts.Book.SimpleHTMLViewer
         /// <summary>
         /// The text selected in the page, or else the term in the find box.
         /// </summary>
-        public string MouseOverWord
+        public string SelectedText
         {
             get
             {
