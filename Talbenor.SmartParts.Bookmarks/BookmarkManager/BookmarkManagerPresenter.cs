@@ -84,7 +84,6 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
         [CommandHandler("command://BookmarkManagerConstants.Rename")]
         public void  OnRename(object sender, EventArgs e)
         {
-        	BookmarkEntity bookmark = View.SelectedBookmark;
             View.Rename();
         }
 
