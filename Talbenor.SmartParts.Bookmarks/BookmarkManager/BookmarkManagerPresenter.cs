@@ -50,7 +50,7 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
             // the tree has focused at that moment.
             be.ParentID = GetParentIDforNewItem();
             // 2 is the index of "document.png" in the view's image list. Folders use 0.
-            be.ImageIndex = 2;
+            be.ImageIndex = (int)ImageIndex.DocumentFragment;
             be.Title = "Rename Me";
             be.ParagraphID = e.Search.FoundParagraphID;
             be.QueryText = e.Search.RawQueryPhrase;
@@ -94,7 +94,7 @@ namespace Talbenor.SmartParts.Bookmarks.BookmarkManager
 
             BookmarkEntity be = new BookmarkEntity();
             be.BookmarkType = BookmarkType.Folder;
-            be.ImageIndex = 0;
+            be.ImageIndex = (int)ImageIndex.Folder;
             be.Title = "Rename me";
             be.ParentID = ParentID;
             be.Language = Talbenor.Resources.Preferences.Default.Language;
