@@ -29,7 +29,7 @@ namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate
         {
             LanguageVersionInfos = new List<LanguageVersionInfo>();
             GetVersion();
-            GetVersionsofLanaguages();
+            GetVersionsOfLanguages();
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate
             XmlDocument xml = new XmlDocument();
             xml.LoadXml(DownloadXML);
             GetVersion(xml);
-            GetVersionsofLanaguages(xml);
+            GetVersionsOfLanguages(xml);
             GetDownloadZipFileName(xml); 
             
         }
@@ -74,7 +74,7 @@ namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate
         /// Each LANGUAGE element needs a NAME and a whole-number VERSION attribute. A missing
         /// VERSION reads as an empty string, and int.Parse throws on it.
         /// </summary>
-        private void GetVersionsofLanaguages(XmlDocument xml)
+        private void GetVersionsOfLanguages(XmlDocument xml)
         {
             XmlNodeList nl = xml.SelectNodes("INFORMATION/LANGUAGES/LANGUAGE");
             if (nl != null)
@@ -90,7 +90,7 @@ namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate
         /// Makes one entry per data subfolder whose VERSION.TXT parses, named by the folder name in
         /// upper case. Folders without a .txt file get no entry.
         /// </summary>
-        private void GetVersionsofLanaguages()
+        private void GetVersionsOfLanguages()
         {
             DirectoryInfo dir = new DirectoryInfo(FolderHelper.DATAFolder);
             foreach (DirectoryInfo path in dir.GetDirectories())
