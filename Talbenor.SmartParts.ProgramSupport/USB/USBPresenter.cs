@@ -113,7 +113,7 @@ namespace Talbenor.SmartParts.ProgramSupport.USB
         /// CancelAsync only sets CancellationPending, while CopyFolders checks its own Cancel flag,
         /// so both are set.
         /// </summary>
-        [CommandHandler("command://USBConstants.Cancel")]
+        [CommandHandler(USBConstants.Cancel)]
         public void OnCancel(object sender, EventArgs e)
         {
             bw.ReportProgress(0, "Cancelled by user");
@@ -123,7 +123,7 @@ namespace Talbenor.SmartParts.ProgramSupport.USB
 
         }
 
-        [CommandHandler("command://USBConstants.next")]
+        [CommandHandler(USBConstants.Next)]
         public void OnNext(object sender, EventArgs e)
         {
             try

@@ -46,8 +46,8 @@ namespace Talbenor.SmartParts.ProgramSupport.USB
 
         private void WireUpCommands()
         {
-            USBPresenter.WorkItem.Commands.Get("command://USBConstants.next").AddInvoker(btnNext, "Click");
-            USBPresenter.WorkItem.Commands.Get("command://USBConstants.Cancel").AddInvoker(btnCancel, "Click");
+            USBPresenter.WorkItem.Commands.Get(USBConstants.Next).AddInvoker(btnNext, "Click");
+            USBPresenter.WorkItem.Commands.Get(USBConstants.Cancel).AddInvoker(btnCancel, "Click");
             
 
         }
