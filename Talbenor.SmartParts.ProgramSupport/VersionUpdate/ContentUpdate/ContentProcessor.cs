@@ -71,7 +71,6 @@ namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate.ContentUpdate
                         FileInfo info = new FileInfo(item.P);
                         OnMessage(this, new StatusMessageArgs("NEW: " + info.Name, 50,false));
                         string content = RestoreText(item);
-                        item.P = item.P;
                         FolderCreation.CreateFolderStructure(item.P);
                         if(File.Exists(item.P))
                             File.Delete(item.P);
@@ -107,7 +106,6 @@ namespace Talbenor.SmartParts.ProgramSupport.VersionUpdate.ContentUpdate
         private void RestorePath(string language, LibraryItem item)
         {
             string languageFolder = Path.Combine(FolderHelper.DATAFolder, language);
-            item.P = item.P;
             // Leading backslashes are trimmed because Path.Combine would treat the path as rooted
             // and drop the language folder; e.g. "\sub\a.txt" becomes <DATA>\en\sub\a.txt.
             item.P = Path.Combine(languageFolder, item.P.TrimStart("\\".ToCharArray()));
