@@ -25,7 +25,7 @@ public class ShellApplication : SmartClientApplication<ShellWorkItem, MenuShellF
     public static void SubMain()
     {
         AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
-        Application.ThreadException += OnGuiUnhandedException;
+        Application.ThreadException += OnGuiUnhandledException;
 
         var app = new ShellApplication();
         app.Run();
@@ -36,7 +36,7 @@ public class ShellApplication : SmartClientApplication<ShellWorkItem, MenuShellF
         HandleUnhandledException( e.ExceptionObject );
     }
 
-    private static void OnGuiUnhandedException( object sender, ThreadExceptionEventArgs e )
+    private static void OnGuiUnhandledException( object sender, ThreadExceptionEventArgs e )
     {
         HandleUnhandledException( e.Exception );
     }
