@@ -22,7 +22,7 @@ namespace Talbenor.SmartParts.Navigator.NavTree
         private string fileID = Enum.GetName(typeof(NodeType), NodeType.B_File);
         private  List<String> idsOfCheckedBooks;
 
-        public List<String> IDsOfCeckedFiles
+        public List<String> IDsOfCheckedFiles
         {
             get { return idsOfCheckedBooks; }
             set { idsOfCheckedBooks = value; }
@@ -34,7 +34,7 @@ namespace Talbenor.SmartParts.Navigator.NavTree
         /// </summary>
         public TreeListSelectedPathGetter(List<String> idsOfCheckedBooks)
         {
-            IDsOfCeckedFiles = idsOfCheckedBooks;
+            IDsOfCheckedFiles = idsOfCheckedBooks;
         }
 
         public override void Execute(TreeListNode node)
@@ -43,7 +43,7 @@ namespace Talbenor.SmartParts.Navigator.NavTree
             { 
                 // A node with a null Type value throws here.
                 if (node.GetValue("Type").ToString() == fileID)
-                    IDsOfCeckedFiles.Add((String)node.GetValue("ID"));
+                    IDsOfCheckedFiles.Add((String)node.GetValue("ID"));
             }
         }
 
