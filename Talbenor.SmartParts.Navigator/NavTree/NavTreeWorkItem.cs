@@ -32,7 +32,7 @@ namespace Talbenor.SmartParts.Navigator.NavTree
                 {
                     XtraTabSmartPartInfo info = new XtraTabSmartPartInfo();
                     info.Text = Translator.Get("Books",Thread.CurrentThread.CurrentUICulture );
-                    info.Image = (Image)ImagesAndIcons.Book;
+                    info.Image = ImagesAndIcons.Book;
                     info.Tooltip = "Book Navigator";
                     // The view must be shown before selecting tab zero, otherwise the tab
                     // collection may still be empty.
