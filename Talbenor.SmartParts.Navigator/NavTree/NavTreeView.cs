@@ -181,13 +181,11 @@ namespace Talbenor.SmartParts.Navigator.NavTree
         {
             get
             {
-                string id;
                 DataRowView drv = tree.GetDataRecordByNode(tree.FocusedNode) as DataRowView;
                 // Folders and nodes with no data row give null, so callers must check for null.
                 if (drv != null && drv.Row["type"].ToString() == fileID)
                 {
-                    id = (string)drv.Row["id"];
-                        return id;
+                    return (string)drv.Row["id"];
                 }
                 return null;
             }
