@@ -88,7 +88,7 @@ namespace Talbenor.SmartParts.Navigator.NavTree
             if (drv != null)
                 if (((string)drv.Row["Type"]) == folderID)
                 {
-                    e.NodeImageIndex = (e.Node.Expanded) ? 1 : 0;
+                    e.NodeImageIndex = (e.Node.Expanded) ? (int)ImageIndex.FolderOpen : (int)ImageIndex.Folder;
                 }
         }
 
