@@ -141,7 +141,7 @@ namespace Talbenor.SmartParts.Search.QuickSearchPane
                 if (String.IsNullOrEmpty(e.SearchText))
                     return;
 
-                string textToSearch = CleandAndQuoteSurroundTextFromContextSearch(e);
+                string textToSearch = CleanAndQuoteSurroundTextFromContextSearch(e);
 
                 // Then make sure it isn't empty, and its valid
                 ValidQueryInfo vqi = ValidateQuery.IsValidQueryText(textToSearch, Preferences.Default.Language);
@@ -166,7 +166,7 @@ namespace Talbenor.SmartParts.Search.QuickSearchPane
         /// hello world becomes "hello world", and "abc stays "abc" with just one closing quote
         /// added.
         /// </summary>
-        private string CleandAndQuoteSurroundTextFromContextSearch(MainSearchArgs e)
+        private string CleanAndQuoteSurroundTextFromContextSearch(MainSearchArgs e)
         {
             try
             {
