@@ -73,18 +73,18 @@ namespace Talbenor.SmartParts.Search
             Search.ResultTree.ResultTreeWorkItem _resultsTreeWorkItem = null;
             try
             {
-                List<Search.ResultTree.ResultTreeWorkItem> _mySmartParts = this.ParentWorkItem.WorkItems.FindByType<Search.ResultTree.ResultTreeWorkItem>() as List<Search.ResultTree.ResultTreeWorkItem>;
+                List<Search.ResultTree.ResultTreeWorkItem> _resultTreeWorkItems = this.ParentWorkItem.WorkItems.FindByType<Search.ResultTree.ResultTreeWorkItem>() as List<Search.ResultTree.ResultTreeWorkItem>;
                 // If FindByType yields something other than a List, nothing is created and null is
                 // returned.
-                if (_mySmartParts != null)
+                if (_resultTreeWorkItems != null)
                 {
-                    if (_mySmartParts.Count == 0)
+                    if (_resultTreeWorkItems.Count == 0)
                     {
                         _resultsTreeWorkItem = this.ParentWorkItem.WorkItems.AddNew<Search.ResultTree.ResultTreeWorkItem>();
                     }
                     else
                     {
-                        _resultsTreeWorkItem = _mySmartParts[0];
+                        _resultsTreeWorkItem = _resultTreeWorkItems[0];
                     }
                 }
             }
