@@ -38,7 +38,7 @@ namespace Talbenor.SmartParts.Search.ResultTree
                         Workspace.Show(view, spInfo);
                     foreach (object o in Workspace.SmartParts)
                     {
-                        if (o == (object)view)
+                        if (o == view)
                         {
                             Workspace.Activate(o);
                             view.Presenter.OnViewReady();
