@@ -87,9 +87,8 @@ namespace Talbenor.SmartParts.Search.ResultTree
                 SearchHelper searchHelper = new SearchHelper();
                 // The query and the preferred language are read when the run starts, on the worker
                 // thread.
-                SearchResultDataTable srdt = searchHelper.GetSearchResults(WorkItem.SearchQueryContainer,
-                                                                            Preferences.Default.Language);
-                e.Result = srdt;
+                e.Result = searchHelper.GetSearchResults(WorkItem.SearchQueryContainer,
+                                                         Preferences.Default.Language);
             }
             catch (Exception ex)
             {

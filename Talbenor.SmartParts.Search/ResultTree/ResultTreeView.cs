@@ -155,8 +155,7 @@ namespace Talbenor.SmartParts.Search.ResultTree
                 DataRowView drv = this.tree.GetDataRecordByNode(this.tree.FocusedNode) as DataRowView;
                 if (drv != null)
                 {
-                    SearchResultEntity sre = drv.Row["SearchResultEntity"] as SearchResultEntity;
-                    return sre;
+                    return drv.Row["SearchResultEntity"] as SearchResultEntity;
                 }
                 return null;
             }
