@@ -126,7 +126,7 @@ namespace Talbenor.SmartParts.Search.QuickSearchPane
         private void Search_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Character 13 is the Enter key.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 mruSearch.ClosePopup();
                 btnGo.Focus();

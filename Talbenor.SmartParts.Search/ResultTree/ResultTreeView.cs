@@ -77,7 +77,7 @@ namespace Talbenor.SmartParts.Search.ResultTree
                 {
                     if ((string)dr.Row["Type"] == Talbenor.Constants.NodeType.A_Folder.ToString())
                     {
-                        e.NodeImageIndex = e.Node.Expanded ? 1 : 0;
+                        e.NodeImageIndex = e.Node.Expanded ? (int)Talbenor.Constants.ImageIndex.FolderOpen : (int)Talbenor.Constants.ImageIndex.Folder;
                     }
                 }
             }
