@@ -122,7 +122,7 @@ namespace Talbenor.Tests
             return (SearchResultEntity)found.Select("Type = '" + NodeType.C_Fragment + "'")[0]["SearchResultEntity"];
         }
 
-        // Job 11: Help > Help Topics, through the command listener the shell's commands reach
+        // Help > Help Topics, through the command listener the shell's commands reach
         [Fact]
         public void HelpTopicsOpensTheHelpPageInATab()
         {
@@ -135,7 +135,7 @@ namespace Talbenor.Tests
             });
         }
 
-        // Job 5: read
+        // Read
         [Fact]
         public void ChoosingABookFillsTheReaderWithItsTextAndHeader()
         {
@@ -149,7 +149,7 @@ namespace Talbenor.Tests
             });
         }
 
-        // Job 7: open a hit, bookmark it, close it
+        // Open a hit, bookmark it, close it
         [Fact]
         public void OpeningAHitShowsTheWholeBookWithTheHitMarkedAndCanBookmarkIt()
         {
@@ -175,7 +175,7 @@ namespace Talbenor.Tests
             });
         }
 
-        // Job 9: lookups on the selected text (under Mono: the find box's term)
+        // Lookups on the selected text (under Mono: the find box's term)
         [Fact]
         public void TheReadersMenuSearchesTheLibraryAndTheBookAndOpensWikipedia()
         {
@@ -246,7 +246,7 @@ namespace Talbenor.Tests
             });
         }
 
-        // Job 10: font, size and colours restyle the HTML views
+        // Font, size and colours restyle the HTML views
         [Fact]
         public void ForceCSSRefreshRestylesTheReaderAndTheTabs()
         {

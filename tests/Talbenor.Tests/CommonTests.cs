@@ -32,7 +32,7 @@ namespace Talbenor.Tests
             Assert.DoesNotMatch(pattern, "axb(c)");
         }
     
-        // Job 15: HTML copied to the clipboard in the HTML clipboard format, its offsets pointing at the fragment
+        // HTML copied to the clipboard in the HTML clipboard format, its offsets pointing at the fragment
         [Fact]
         public void CopyHtmlToClipBoardWritesTheFragmentBetweenItsOffsets()
         {

@@ -83,7 +83,7 @@ namespace Talbenor.Tests
             return rows.Select(r => (string)r["Title"]).OrderBy(t => t).ToArray();
         }
 
-        // Job 6: search
+        // Search
         [Fact]
         public void SearchFindsAWordInEachLayout()
         {
@@ -147,7 +147,7 @@ namespace Talbenor.Tests
             Assert.False(string.IsNullOrEmpty(malformed.Message));
         }
 
-        // Job 15: index facts and document lookups
+        // Index facts and document lookups
         [Fact]
         public void IndexFactsAnswerFromTheIndex()
         {

@@ -154,7 +154,7 @@ namespace Talbenor.Tests
             return results;
         }
 
-        // Job 4: browse
+        // Browse
         [Fact]
         public void BooksTabListsLanguagesAndTheTreeAndTicksSetTheBooksToSearch()
         {
@@ -180,7 +180,7 @@ namespace Talbenor.Tests
             });
         }
 
-        // Job 6: search, layouts, ticks, recent searches, the tip link; an empty query gets a message
+        // Search, layouts, ticks, recent searches, the tip link; an empty query gets a message
         [Fact]
         public void QuickSearchShowsHitsInTheLayoutChosenWithinTheTickedBooks()
         {
@@ -225,7 +225,7 @@ namespace Talbenor.Tests
             public void PopulateHistory(List<string> history) { }
         }
 
-        // Job 7: a fragment row opens the whole book with the hit marked; a book row goes to the reader
+        // A fragment row opens the whole book with the hit marked; a book row goes to the reader
         [Fact]
         public void AHitOpensTheBookWithTheHitMarkedAndABookRowChoosesTheBook()
         {
@@ -245,7 +245,7 @@ namespace Talbenor.Tests
             });
         }
 
-        // Job 8: bookmarks
+        // Bookmarks
         [Fact]
         public void BookmarksAreAddedFromAHitTabOrganisedOpenedAndSavedPerLanguage()
         {

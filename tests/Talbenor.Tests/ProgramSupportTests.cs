@@ -113,7 +113,7 @@ namespace Talbenor.Tests
             WebServicesTests.SetAppSetting("DownloadFolderURL", site + "/WinApp/DownloadResources/");
         }
 
-        // Job 2: language packs
+        // Language packs
         [Fact]
         public void LanguageWindowListsTheServersLanguagesAsksForOneAndDownloadsTheTickedOnes()
         {
@@ -160,7 +160,7 @@ namespace Talbenor.Tests
             return installed;
         }
 
-        // Job 11: Help > Check for Updates, and the check at start
+        // Help > Check for Updates, and the check at start
         [Fact]
         public void VersionCheckSaysNewVersionOrUpToDateFromTheServersDescription()
         {
@@ -219,7 +219,7 @@ namespace Talbenor.Tests
             return view;
         }
 
-        // Job 12: Tools > Copy to USB
+        // Tools > Copy to USB
         [Fact]
         public void CopyToUSBWritesTheCopyItsStartFilesAndItsConfigAndStopCancelsTheCopy()
         {
@@ -265,7 +265,7 @@ namespace Talbenor.Tests
             });
         }
 
-        // Job 3: Tools > Scan for New Documents, and a start with a missing index
+        // Tools > Scan for New Documents, and a start with a missing index
         [Fact]
         public void ScanForNewDocumentsAndTheNewFilesEventBuildTheIndexWithProgressAndAnnounceIt()
         {
